@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using SelvaDex.ReportForms;
-using SelvaDex.ReportForms.ProductionInfo;
 
 #endregion
 
@@ -276,6 +274,12 @@ namespace SelvaDex {
             _undoRedo.UndoStack.Push(Data, -1);
             Data.PanelAreaChanged(area);
             OnPanelAreaChanged(new PanelAreaChangedEventArgs());
+        }
+
+        public void SetSamplingInterval(int[] loadIntervals, int[] unloadIntervals) {
+            _undoRedo.UndoStack.Push(Data, -1);
+            Data.SetSamplingInterval(loadIntervals, unloadIntervals);
+            OnDataCellChanged(new DataCellChangedEventArgs());
         }
 
         public void SetJackFactor(float jackk, float jackb) {

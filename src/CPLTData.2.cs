@@ -351,7 +351,7 @@ namespace SelvaDex
 
                 saveOrgTestInformation(ref doc);                // 原始测试信息文件
                 saveOrgSampleData(ref doc);                       // 采样数据原始数据文件
-                doc.Save(FileName.Replace(".PLT", ".PLM"));
+                doc.Save(System.IO.Path.ChangeExtension(FileName, ".PLM"));
             }
             catch (Exception ex)
             {

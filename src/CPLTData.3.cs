@@ -214,6 +214,24 @@ namespace SelvaDex
             CalEveryRecord();
         }
 
+        /// <summary>
+        /// 按采样间隔表修改记录间隔：每个加载级的第 k 条记录取加载间隔 k，卸载级取卸载间隔 k（超出表长取最后一个），再重算记录时间
+        /// </summary>
+        public void SetSamplingInterval(int[] loadIntervals, int[] unloadIntervals)
+        {
+            int k = 0;
+            for (int i = 0; i < CurSampleData.Count; i++)
+            {
+                CPLTRecord record = CurSampleData[i];
+                k = (i > 0 && record.Grade == CurSampleData[i - 1].Grade && record.Phase == CurSampleData[i - 1].Phase) ? k + 1 : 0;
+                int[] intervals = record.Phase == 0 ? loadIntervals : unloadIntervals;
+                record.Interval = intervals[Math.Min(k, intervals.Length - 1)];
+            }
+            AddLog("修改采样间隔");
+            reCalculateRecordTime(0);
+            CalEveryRecord();
+        }
+
         public void PanelAreaChanged(float area)
         {
             if (area <= 0) return;

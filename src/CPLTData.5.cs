@@ -7,9 +7,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using SelvaDex.DataModels;
 using SelvaDex.Properties;
-using SelvaDex.TaldaNix;
 
 namespace SelvaDex
 {

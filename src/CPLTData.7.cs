@@ -4,8 +4,7 @@ using System.Linq;
 using System.Drawing;
 namespace SelvaDex
 {
-    [Serializable]
-    public class CPLTData
+    public partial class CPLTData
     {
         public void CalMarkPoint(List<CPLTDrawLine> curveList, ETestType testType, bool revese, ref CPLTMarkPoint markPoint)
         {

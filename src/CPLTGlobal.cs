@@ -21,6 +21,11 @@ namespace SelvaDex
         /// </summary>
         static public Single Factor = 0.352778f; 
 
+        public static class EPressureType
+        {
+            public const uint RotatingPressure = 2;
+        }
+
         /// <summary>
         /// 生成随机数的方法是求全球唯一标识的每个字母的值,然后相加
         /// </summary>

@@ -8,19 +8,8 @@ using SelvaDex.Properties;
 
 namespace SelvaDex
 {
-    [Serializable]
-    public class CPLTReport : CPLTLayout
+    public partial class CPLTReport : CPLTLayout
     {
-        /// <summary>
-        /// 控制器
-        /// </summary>
-        [NonSerialized]
-        public CPLTController Controller;
-        /// <summary>
-        /// 每副页表格显示的行数
-        /// </summary>
-        public int RowsOfPage;
-        public ETestType TestType;
 
         /// <summary>
         /// 插入试验详情Doc3

@@ -648,7 +648,7 @@ namespace SelvaDex
                 PrintPrevDlg = new PrintPreviewDlg();
                 PrintDlg = new PrintDialog();
 
-                PrintDoc.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", 827, 1169);
+                PrintDoc.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("PaperA4", 827, 1169);
                 PrintDoc.DefaultPageSettings.PaperSize.RawKind = (int)PaperKind.A4;
                 PrintDoc.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
                 PrintPrevDlg.Document = PrintDoc;

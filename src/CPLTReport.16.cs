@@ -2,25 +2,8 @@ using System.Collections.Generic;
 
 namespace SelvaDex
 {
-    [System.Serializable]
-    public class CPLTReport : CPLTLayout
+    public partial class CPLTReport : CPLTLayout
     {
-        [System.NonSerialized]
-        public CPLTController Controller;
-
-        public int RowsOfPage;
-        //旋转模式下横版打印的试验数
-        public int RowsOfHorizontalPage;
-
-        /// <summary>
-        /// 导出等效换算
-        /// </summary>
-        public bool ExportTableEquConv = false;
-
-        [System.NonSerialized]
-        private int _pageCount;
-        [System.NonSerialized]
-        private int _curPageIndex;
 
         private void printTableDetail_Balance(ref System.Drawing.Graphics graph)
         {

@@ -16,12 +16,8 @@ using Table = Novacode.Table;
 
 namespace SelvaDex
 {
-    [Serializable]
-    public class CPLTReport : CPLTLayout
+    public partial class CPLTReport : CPLTLayout
     {
-        [NonSerialized] public CPLTController Controller;
-        public int RowsOfPage;
-        public ETestType TestType;
 
         private void insertTableDetail_Down_DOCX(DocX document, string filename)
         {
@@ -58,7 +54,7 @@ namespace SelvaDex
                 // 插入表格
                 int row = rows + 4;
                 int col = 3 + pressureOffset + offsetNum + 3 + 1;
-                Border border = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
+                Border border = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
                 Table table = document.InsertTable(row, col);
                 table.SetBorder(TableBorderType.InsideH, border);
                 table.SetBorder(TableBorderType.InsideV, border);
@@ -107,7 +103,7 @@ namespace SelvaDex
                 row = 2;
                 col = 6;
                 Table headerTable = table.Rows[0].Cells[0].Paragraphs[0].InsertTableBeforeSelf(row, col);
-                Border borderHeader = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
+                Border borderHeader = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
                 headerTable.SetBorder(TableBorderType.InsideH, borderHeader);
                 headerTable.SetBorder(TableBorderType.InsideV, borderHeader);
                 headerTable.SetTableCellMargin(TableCellMarginType.bottom, 0);

@@ -9,7 +9,6 @@ using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using BSE.Windows.Forms;
-using Qiniu.RS.Model;
 using SelvaDex.Properties;
 
 namespace SelvaDex

@@ -7,12 +7,8 @@ using Novacode;
 
 namespace SelvaDex
 {
-    [Serializable]
-    public class CPLTReport : CPLTLayout
+    public partial class CPLTReport : CPLTLayout
     {
-        [NonSerialized]
-        public CPLTController Controller;
-        public int RowsOfPage;
 
         private void insertTableDetail_Balance_DOCX2(DocX document, String filename)
         {

@@ -1,4 +1,3 @@
-using CPITMiniExcelLib;
 using Newtonsoft.Json;
 using Novacode;
 using System;
@@ -45,7 +44,7 @@ namespace SelvaDex
                 DocX pageDocument = DocX.Create(mem);
 
                 //设置横向
-                pageDocument.PageLayout.Orientation = Orientation.Landscape;
+                pageDocument.PageLayout.Orientation = Novacode.Orientation.Landscape;
                 pageDocument.PageWidth = document.PageHeight;
                 pageDocument.PageHeight = document.PageWidth;
 
@@ -69,7 +68,7 @@ namespace SelvaDex
                     + 1 //合计
                     + 1 //上合计
                     + (nMonitorOffsetSensors > 0 ? 1 : 0);  //监测变形均值
-                Border stileTable1Border = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
+                Border stileTable1Border = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
                 Table table1 = pageDocument.InsertTable(rows1, cols1);
                 table1.SetBorder(TableBorderType.InsideH, stileTable1Border);
                 table1.SetBorder(TableBorderType.InsideV, stileTable1Border);
@@ -109,7 +108,7 @@ namespace SelvaDex
                 int rows11 = 2;
                 int cols11 = 6;
                 Table table11 = table1.Rows[0].Cells[0].Paragraphs[0].InsertTableBeforeSelf(rows11, cols11);
-                Border stileTable11Border = new Border(BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
+                Border stileTable11Border = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, Color.Black);
                 table11.SetBorder(TableBorderType.InsideH, stileTable11Border);
                 table11.SetBorder(TableBorderType.InsideV, stileTable11Border);
 

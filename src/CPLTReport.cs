@@ -152,7 +152,7 @@ namespace SelvaDex
                 int nRows = this.HeaderLayout.Rows.Count + 2;
                 int nCols = 6;
 
-                Border b = new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
+                Border b = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
                 Table t = document.InsertTable(nRows, nCols);
                 t.SetBorder(TableBorderType.InsideH, b);
                 t.SetBorder(TableBorderType.InsideV, b);
@@ -317,7 +317,7 @@ namespace SelvaDex
 
                     Table newTable = cell.Paragraphs[0].InsertTableBeforeSelf(nRows, nCols);
 
-                    Border border = new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
+                    Border border = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
                     newTable.SetBorder(TableBorderType.InsideH, border);
                     newTable.SetBorder(TableBorderType.InsideV, border);
                     newTable.SetTableCellMargin(TableCellMarginType.left, 0);
@@ -363,7 +363,7 @@ namespace SelvaDex
 
                     Table newTable = cell.Paragraphs[0].InsertTableBeforeSelf(nRows, nCols);
 
-                    Border border = new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
+                    Border border = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
                     newTable.SetBorder(TableBorderType.InsideH, border);
                     newTable.SetBorder(TableBorderType.InsideV, border);
                     newTable.SetTableCellMargin(TableCellMarginType.left, 0);
@@ -427,7 +427,7 @@ namespace SelvaDex
                     int nRows = this.HeaderLayout.Rows.Count + 2;
                     int nCols = 6;
 
-                    Border b = new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
+                    Border b = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
                     Table t = document.InsertTable(nRows, nCols);
                     t.SetBorder(TableBorderType.InsideH, b);
                     t.SetBorder(TableBorderType.InsideV, b);
@@ -611,7 +611,7 @@ namespace SelvaDex
 
             Table t = cell.Paragraphs[0].InsertTableBeforeSelf(nRows, nCols);
 
-            Border b = new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
+            Border b = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black);
             t.SetBorder(TableBorderType.InsideH, b);
             t.SetBorder(TableBorderType.InsideV, b);
             t.SetTableCellMargin(TableCellMarginType.left, 0);

@@ -158,6 +158,7 @@ namespace SelvaDex
         /// </summary>
         public string OffsetId;
         public uint sensorPressureType;  //油压传感器压力类型
+        public enum EPRESSURE_TYPE { PRESSURE_TYPE_SENSOR_FINAL = 2 }
         public List<int> sensorForceInfoStrs;
 
         public bool Reverse = false; //是否使用摩尔法反转曲线

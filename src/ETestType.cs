@@ -33,6 +33,22 @@ namespace SelvaDex
         /// <summary>
         /// 侧向水平反力
         /// </summary>
-        HORI_AXIS = 5
+        HORI_AXIS = 5,
+
+        // 报告布局按试验类型编号（tid）区分曲线标题
+        STATIC_UCZ = 0,
+        CYCLIC_UCZ = 1,
+        CYCLIC_UCX = 2,
+        STATIC_SYM = 5,
+        STATIC_ASYM = 6,
+        BIDREC_SYM = 7,
+        BIDREC_ASYM = 8,
+        ORET_SYM = 9,
+        ORET_ASYM = 11,
+        BASE_HALTUNE_SYM = 13,
+        BASE_HALTUNE_ASYM = 14,
+        BASE_NOHALTUNE_OFFSHORE = 15,
+        LATENT_ULTIMATE_SYM = 10,
+        LATENT_ULTIMATE_ASYM = 12
     }
 }

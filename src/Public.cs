@@ -419,7 +419,7 @@ namespace SelvaDex
 
         public static SoftVersion GetNewestVersion(out String strErrorCode)
         {
-            String url = String.Format("http://{0}/api.php/SoftwareVersion/{1}", "tools.example", "get_newest_version");
+            String url = String.Format("{0}/api.php/SoftwareVersion/{1}", ServerSettings.Origin("http://tools.example"), "get_newest_version");
             StringWriter sw = new StringWriter();
             JsonWriter write = new JsonTextWriter(sw);
             write.WriteStartObject();
@@ -538,6 +538,19 @@ namespace SelvaDex
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// The one place the server address is read: SELVADEX_SERVER (e.g. http://127.0.0.1:9526), when
+    /// set, replaces the scheme, host and port of the fixed addresses; the paths stay.
+    /// </summary>
+    public static class ServerSettings
+    {
+        public static string Origin(string defaultOrigin)
+        {
+            string s = Environment.GetEnvironmentVariable("SELVADEX_SERVER");
+            return string.IsNullOrEmpty(s) ? defaultOrigin : s.TrimEnd('/');
+        }
     }
 
     public class ServerAPIFactory

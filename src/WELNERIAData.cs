@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using SelvaDex.ReportForms;
 
 namespace SelvaDex {
     /// <summary>

@@ -43,7 +43,7 @@ namespace SelvaDex
             }
         }
 
-        const string c_server_url = @"http://203.0.113.10:9526/file/";
+        static string c_server_url { get { return ServerSettings.Origin("http://203.0.113.10:9526") + "/file/"; } }
         const string c_server_prj = "projectList";
         const string c_server_file = "fileList";
         const string c_check_id = "checkMacId";

@@ -7,6 +7,8 @@ namespace SelvaDex
 {
     public partial class WELNERIAFrmMain : Form
     {
+        #region Windows 窗体设计器生成的代码
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -66,13 +68,13 @@ namespace SelvaDex
             this.btnMaxSIncrease = new System.Windows.Forms.Button();
             this.tabCurves = new System.Windows.Forms.TabControl();
             this.tabPageQs = new System.Windows.Forms.TabPage();
-            this.welneriaCurveQs = new CaAndMsChart.WELNERIACurve();
+            this.welneriaCurveQs = new SelvaDex.WELNERIACurve();
             this.tabPageslgQ = new System.Windows.Forms.TabPage();
-            this.welneriaCurvelgQ = new CaAndMsChart.WELNERIACurve();
+            this.welneriaCurvelgQ = new SelvaDex.WELNERIACurve();
             this.tabPageslgt = new System.Windows.Forms.TabPage();
-            this.welneriaCurvelgt = new CaAndMsChart.WELNERIACurve();
+            this.welneriaCurvelgt = new SelvaDex.WELNERIACurve();
             this.tabPageEcoQs = new System.Windows.Forms.TabPage();
-            this.welneriaCurveEcoQs = new CaAndMsChart.WELNERIACurve();
+            this.welneriaCurveEcoQs = new SelvaDex.WELNERIACurve();
             this.label15 = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
             this.testArgPanel = new BSE.Windows.Forms.Panel();
@@ -166,6 +168,7 @@ namespace SelvaDex
             this.menuIRecentFiles = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiOpenCloud = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiShareFile = new System.Windows.Forms.ToolStripMenuItem();
             this.menuIExit = new System.Windows.Forms.ToolStripMenuItem();
             this.编辑EToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuIUndo = new System.Windows.Forms.ToolStripMenuItem();
@@ -1361,6 +1364,7 @@ namespace SelvaDex
             this.menuIRecentFiles,
             this.toolStripSeparator2,
             this.tsmiOpenCloud,
+            this.tsmiShareFile,
             this.menuIExit});
             this.文件ToolStripMenuItem.Name = "文件ToolStripMenuItem";
             resources.ApplyResources(this.文件ToolStripMenuItem, "文件ToolStripMenuItem");
@@ -1473,6 +1477,12 @@ namespace SelvaDex
             this.tsmiOpenCloud.Name = "tsmiOpenCloud";
             resources.ApplyResources(this.tsmiOpenCloud, "tsmiOpenCloud");
             this.tsmiOpenCloud.Click += new System.EventHandler(this.tsmiOpenCloud_Click);
+            // 
+            // tsmiShareFile
+            // 
+            this.tsmiShareFile.Name = "tsmiShareFile";
+            resources.ApplyResources(this.tsmiShareFile, "tsmiShareFile");
+            this.tsmiShareFile.Click += new System.EventHandler(this.tsmiShareFile_Click);
             // 
             // menuIExit
             // 
@@ -1939,5 +1949,231 @@ namespace SelvaDex
             this.PerformLayout();
 
         }
+
+        #endregion
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ToolStripContainer toolStripContainer1;
+        private BSE.Windows.Forms.Splitter splitter1;
+        private BSE.Windows.Forms.Panel dataPanel;
+        private System.Windows.Forms.TabControl tabDataTables;
+        private System.Windows.Forms.TabPage tabPageSummary;
+        private SelvaDex.DataGridViewEx dgvSummary;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column4;
+        private System.Windows.Forms.TabPage tabPageDetail;
+        private System.Windows.Forms.TextBox txtInput;
+        private SelvaDex.DataGridViewEx dgvDetail;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+        private System.Windows.Forms.ContextMenuStrip contextMenuEdit;
+        private System.Windows.Forms.ToolStripMenuItem tMenuCellCopy;
+        private System.Windows.Forms.ToolStripMenuItem tMenuCellPaste;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator20;
+        private System.Windows.Forms.ToolStripMenuItem tMenuInsRecordFront;
+        private System.Windows.Forms.ToolStripMenuItem tMenuInsRecordAfter;
+        private System.Windows.Forms.ToolStripMenuItem tMenuDelRecord;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
+        private System.Windows.Forms.ToolStripMenuItem tMenuInsGrade;
+        private System.Windows.Forms.ToolStripMenuItem 后插入级ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tMenuDelGrade;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem tMenuAddAfter;
+        private System.Windows.Forms.ToolStripMenuItem tMenuMulAfter;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.ToolStripMenuItem tMenuCurveReverse;
+        private System.Windows.Forms.ToolStripMenuItem tMenuCurveMove;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator25;
+        private System.Windows.Forms.ToolStripMenuItem tMenuModifySamplingIntervalTime;
+        private System.Windows.Forms.TabPage tabPageEco;
+        private SelvaDex.DataGridViewEx dgvEco;
+        private BSE.Windows.Forms.Panel curvePanel;
+        private System.Windows.Forms.Button btnMaxQDecrease;
+        private System.Windows.Forms.Button btnMaxQIncrease;
+        private System.Windows.Forms.Button btnMaxSDecrease;
+        private System.Windows.Forms.Button btnMaxSIncrease;
+        private System.Windows.Forms.TabControl tabCurves;
+        private System.Windows.Forms.TabPage tabPageQs;
+        private SelvaDex.WELNERIACurve welneriaCurveQs;
+        private System.Windows.Forms.TabPage tabPageslgQ;
+        private SelvaDex.WELNERIACurve welneriaCurvelgQ;
+        private System.Windows.Forms.TabPage tabPageslgt;
+        private SelvaDex.WELNERIACurve welneriaCurvelgt;
+        private System.Windows.Forms.TabPage tabPageEcoQs;
+        private SelvaDex.WELNERIACurve welneriaCurveEcoQs;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label label14;
+        private BSE.Windows.Forms.Panel testArgPanel;
+        private System.Windows.Forms.Button btnNextTab;
+        private System.Windows.Forms.Button btnUpdateTestParam;
+        private System.Windows.Forms.GroupBox grpTestInfo;
+        private System.Windows.Forms.TextBox txtTestTime;
+        private System.Windows.Forms.ComboBox cmbTestType;
+        private System.Windows.Forms.ComboBox cmbTestStandard;
+        private System.Windows.Forms.Label lblUnitName;
+        private System.Windows.Forms.ComboBox cmbPanelType;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.TextBox txtPanelArea;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.TextBox txtPrjName;
+        private System.Windows.Forms.TextBox txtDesignLoad;
+        private System.Windows.Forms.TextBox txtPileNo;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox txtPileDiam;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.TextBox txtPileLen;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.GroupBox grpAditionInfo;
+        private System.Windows.Forms.TextBox tbOffsetId;
+        private System.Windows.Forms.TextBox tbStandard;
+        private System.Windows.Forms.TextBox tbPressureId;
+        private System.Windows.Forms.TextBox tbDeviceRatio;
+        private System.Windows.Forms.TextBox tbJackRatio;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.TextBox tbUserName;
+        private System.Windows.Forms.TextBox tbUserUnit;
+        private System.Windows.Forms.TextBox tbDeviceOem;
+        private System.Windows.Forms.TextBox tbDevicdType;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label label28;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.ToolStrip toolBar;
+        private System.Windows.Forms.ToolStripButton toolSOpenFile;
+        private System.Windows.Forms.ToolStripButton toolSSave;
+        private System.Windows.Forms.ToolStripButton toolSaveAs;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.ToolStripButton toolSPrintPageConfig;
+        private System.Windows.Forms.ToolStripButton toolSPrintPrew;
+        private System.Windows.Forms.ToolStripButton toolSPrint;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripButton toolSExportWord;
+        private System.Windows.Forms.ToolStripButton toolSExportExcel;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.ToolStripButton toolSInsRecord;
+        private System.Windows.Forms.ToolStripButton toolSDelRecord;
+        private System.Windows.Forms.ToolStripButton toolSInsGrade;
+        private System.Windows.Forms.ToolStripButton toolSDelGrade;
+        private System.Windows.Forms.ToolStripButton toolSReverse;
+        private System.Windows.Forms.ToolStripButton toolSMove;
+        private System.Windows.Forms.ToolStripButton toolSAddAfter;
+        private System.Windows.Forms.ToolStripButton toolSMulAfter;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator16;
+        private System.Windows.Forms.ToolStripButton toolSUndo;
+        private System.Windows.Forms.ToolStripButton toolSRedo;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator19;
+        private System.Windows.Forms.ToolStripButton toolSRecoveryToOrg;
+        private System.Windows.Forms.ToolStripButton tsbtnDownload;
+        private System.Windows.Forms.MenuStrip mainMenu;
+        private System.Windows.Forms.ToolStripMenuItem 文件ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem menuIOpenFile;
+        private System.Windows.Forms.ToolStripMenuItem menuISave;
+        private System.Windows.Forms.ToolStripMenuItem menuISaveAs;
+        private System.Windows.Forms.ToolStripMenuItem menuICreate;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem menuIExport;
+        private System.Windows.Forms.ToolStripMenuItem menuIExport2Word1;
+        private System.Windows.Forms.ToolStripMenuItem menuIExport2Word2;
+        private System.Windows.Forms.ToolStripMenuItem menuIExport2Word3;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator24;
+        private System.Windows.Forms.ToolStripMenuItem menuIExport2Excel;
+        private System.Windows.Forms.ToolStripMenuItem menuIPageSetup;
+        private System.Windows.Forms.ToolStripMenuItem menuIPrintPreview;
+        private System.Windows.Forms.ToolStripMenuItem menuIPrint;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator14;
+        private System.Windows.Forms.ToolStripMenuItem menuIRecentFiles;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem tsmiOpenCloud;
+        private System.Windows.Forms.ToolStripMenuItem tsmiShareFile;
+        private System.Windows.Forms.ToolStripMenuItem menuIExit;
+        private System.Windows.Forms.ToolStripMenuItem 编辑EToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem menuIUndo;
+        private System.Windows.Forms.ToolStripMenuItem menuIRedo;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator17;
+        private System.Windows.Forms.ToolStripMenuItem menuICopy;
+        private System.Windows.Forms.ToolStripMenuItem menuIPaste;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator21;
+        private System.Windows.Forms.ToolStripMenuItem menuIInsRecordFront;
+        private System.Windows.Forms.ToolStripMenuItem menuIInsRecordAfter;
+        private System.Windows.Forms.ToolStripMenuItem menuIDelRecord;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
+        private System.Windows.Forms.ToolStripMenuItem menuIInsGrade;
+        private System.Windows.Forms.ToolStripMenuItem menuIInsGradeAfter;
+        private System.Windows.Forms.ToolStripMenuItem menuIDelGrade;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem menuIAddAfter;
+        private System.Windows.Forms.ToolStripMenuItem menuIMulAfter;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem menuICurveReverse;
+        private System.Windows.Forms.ToolStripMenuItem menuICurveMove;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator18;
+        private System.Windows.Forms.ToolStripMenuItem menuIrecoveryToOrg;
+        private System.Windows.Forms.ToolStripMenuItem 视图VToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem menuICurveQs;
+        private System.Windows.Forms.ToolStripMenuItem menuICurveslgQ;
+        private System.Windows.Forms.ToolStripMenuItem menuICurveslgt;
+        private System.Windows.Forms.ToolStripMenuItem menuICurveEcoQs;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator15;
+        private System.Windows.Forms.ToolStripMenuItem menuIDisplayConfig;
+        private System.Windows.Forms.ToolStripMenuItem menuIAnalyseConfig;
+        private System.Windows.Forms.ToolStripMenuItem menuIJackConfig;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator22;
+        private System.Windows.Forms.ToolStripMenuItem menuIEquConv;
+        private System.Windows.Forms.ToolStripMenuItem menuICurveAbout;
+        private System.Windows.Forms.ToolStripMenuItem CALTAVELToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tsmVersionUpdate;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator23;
+        private System.Windows.Forms.ToolStripMenuItem 访问岩联官网ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tsmISelectLang;
+        private System.Windows.Forms.ToolStripMenuItem tsmIChinese;
+        private System.Windows.Forms.ToolStripMenuItem tsmIEnglish;
+        private System.Windows.Forms.ToolStripMenuItem 文件OToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 打开ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 保存ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+        private System.Windows.Forms.ToolStripMenuItem 输出报告到ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem wordToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem excelToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 打印设置ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 打印预览ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 打印ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
+        private System.Windows.Forms.ToolStripMenuItem 退出ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripPanel BottomToolStripPanel;
+        private System.Windows.Forms.ToolStripPanel TopToolStripPanel;
+        private System.Windows.Forms.ToolStripPanel RightToolStripPanel;
+        private System.Windows.Forms.ToolStripPanel LeftToolStripPanel;
+        private System.Windows.Forms.ToolStripContentPanel ContentPanel;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel statusBarInfo;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
+        private System.Windows.Forms.ToolStripButton toolStripButtonXXX;
+        private System.Windows.Forms.Timer timerUpdate;
     }
 }

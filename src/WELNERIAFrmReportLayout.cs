@@ -20,16 +20,8 @@ using NPOI.SS.UserModel;      //ICell 接口所在命名空间
 using NPOI.XSSF.UserModel;
 using BSE.Windows.Forms;
 using Novacode;
-using RigidReport;
 using System.Drawing.Printing;
 
-using Com.Halo.Components;
-using Com.Halo.Service;
-using Com.Halo.Exception;
-using Com.Halo.Data;
-using Com.Halo.Parse;
-using Com.Halo.SocketAsyn;
-using Com.Halo.Service.HttpDiag;
 
 
 namespace SelvaDex
@@ -112,22 +104,22 @@ namespace SelvaDex
             // no case keep the designer captions.
             switch (_controller.Data.CurTestInfo.TestId)
             {
-                case (uint)ETestType.STATIC_UCZ:
+                case (int)ETestType.STATIC_UCZ:
                     {
                         cbPCurveQs.Text = SelvaDex.Properties.Resources.Content1;
                         cbPCurveslgQ.Text = SelvaDex.Properties.Resources.Content2;
                         cbPCurveslgt.Text = SelvaDex.Properties.Resources.Content3;
                         break;
                     };
-                case (uint)ETestType.CYCLIC_UCZ:
-                case (uint)ETestType.CYCLIC_UCX:
+                case (int)ETestType.CYCLIC_UCZ:
+                case (int)ETestType.CYCLIC_UCX:
                     {
                         cbPCurveQs.Text = SelvaDex.Properties.Resources.Content11;
                         cbPCurveslgQ.Text = SelvaDex.Properties.Resources.Content12;
                         cbPCurveslgt.Text = SelvaDex.Properties.Resources.Content13;
                         break;
                     };
-                case (uint)ETestType.COMPOSITE_AXIS:
+                case (int)ETestType.COMPOSITE_AXIS:
                     {
                         cbPCurveQs.Text = SelvaDex.Properties.Resources.Content1;
                         cbPCurveslgQ.Text = SelvaDex.Properties.Resources.Content2;
@@ -135,23 +127,23 @@ namespace SelvaDex
                         this.cbPEquConv.Visible = true;
                         break;
                     };
-                case (uint)ETestType.STATIC_SYM:
-                case (uint)ETestType.STATIC_ASYM:
-                case (uint)ETestType.BIDREC_SYM:
-                case (uint)ETestType.BIDREC_ASYM:
-                case (uint)ETestType.ORET_SYM:
-                case (uint)ETestType.ORET_ASYM:
-                case (uint)ETestType.BASE_HALTUNE_SYM:
-                case (uint)ETestType.BASE_HALTUNE_ASYM:
-                case (uint)ETestType.BASE_NOHALTUNE_OFFSHORE:
+                case (int)ETestType.STATIC_SYM:
+                case (int)ETestType.STATIC_ASYM:
+                case (int)ETestType.BIDREC_SYM:
+                case (int)ETestType.BIDREC_ASYM:
+                case (int)ETestType.ORET_SYM:
+                case (int)ETestType.ORET_ASYM:
+                case (int)ETestType.BASE_HALTUNE_SYM:
+                case (int)ETestType.BASE_HALTUNE_ASYM:
+                case (int)ETestType.BASE_NOHALTUNE_OFFSHORE:
                     {
                         cbPCurveQs.Text = SelvaDex.Properties.Resources.Content14;
                         cbPCurveslgQ.Text = SelvaDex.Properties.Resources.Content15;
                         cbPCurveslgt.Text = SelvaDex.Properties.Resources.Content3;
                         break;
                     };
-                case (uint)ETestType.LATENT_ULTIMATE_SYM:
-                case (uint)ETestType.LATENT_ULTIMATE_ASYM:
+                case (int)ETestType.LATENT_ULTIMATE_SYM:
+                case (int)ETestType.LATENT_ULTIMATE_ASYM:
                     {
                     cbPCurveQs.Text = SelvaDex.Properties.Resources.Content1;
                     cbPCurveslgQ.Text = SelvaDex.Properties.Resources.Content2;
@@ -289,7 +281,7 @@ namespace SelvaDex
                 row.Cells.Add(new CRowCell(SelvaDex.Properties.Resources.Content140, "JackRatio", _controller.Data.CurTestInfo.JackRatio));
                 // The pressure-sensor cell is added only when the sensor pressure type equals
                 // PRESSURE_TYPE_SENSOR_FINAL, so this row has two or three cells.
-                if(_controller.Data.CurTestInfo.sensorPressureType == (uint)CTestInfo.EPRESSURE_TYPE.PRESSURE_TYPE_SENSOR_FINAL)
+                if(_controller.Data.CurTestInfo.sensorPressureType == (uint)CPLTTestInfo.EPRESSURE_TYPE.PRESSURE_TYPE_SENSOR_FINAL)
                 {
                     row.Cells.Add(new CRowCell(SelvaDex.Properties.Resources.Content173, "PressureId", _controller.Data.CurTestInfo.PressureId));//压力传感器
                 }
