@@ -235,6 +235,7 @@ namespace SelvaDex {
 
             SystemConfig = new CPLTSystemConfig();
             EquConvParam = new CPLTEquConvParam();
+            _undoRedo = new CPLTUndoRedo();
             CSystemSerialize.ReadSystemConfig(out SystemConfig);
         }
         public void setCurveList(List<CPLTDrawLine> _curveList) {

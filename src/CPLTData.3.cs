@@ -405,6 +405,7 @@ namespace SelvaDex
                     if(i==sz-1 && start != 0)
                     {
                         end = sz;
+                        i++;
                         break;
                     }
                 }

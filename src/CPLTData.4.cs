@@ -528,7 +528,7 @@ namespace SelvaDex
                 record = new CPLTRecord(CurSampleData[i]);
                 for (int j = 0; j < offsetCount; j++)
                 {
-                    record.Offsets[j] += value;
+                    record.Offsets[CurTestInfo.OffsetDataSeq[j]] += value;
                 }
                 CurSampleData[i] = record;
             }

@@ -292,6 +292,7 @@ namespace SelvaDex
                         GradeTimeSum = iTemp;
                         DownGradeSum = iTemp;
                         UpGradeSum = iTemp;
+                        MonitorGradeSum = iTemp;
                     }
                 }
             }

@@ -1142,7 +1142,7 @@ namespace SelvaDex
                     MessageBox.Show(Resources.Content7, txtInput.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
-                _controller.UpdateTimeDataCellValue(time.ToString("yyyy-MM-dd HH:mm:ss"), cell.X, cell.Y);
+                _controller.UpdateTimeDataCellValue(time.ToString(_controller.SystemConfig.SysDisplayTimeShowMinute ? "HH:mm" : "HH:mm:ss"), cell.X, cell.Y);
             }
             else
             {
