@@ -29,6 +29,10 @@ namespace BSE.Windows.Forms
 
     public class Splitter : System.Windows.Forms.Splitter
     {
+        public Splitter()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
     }
 
     public class Panel : System.Windows.Forms.Panel
