@@ -342,6 +342,7 @@ namespace SelvaDex
 
             foreach (DataGridViewTextBoxColumn col in dgvDetail.Columns)
             {
+                col.MinimumWidth = 40;
                 col.SortMode = DataGridViewColumnSortMode.NotSortable;
                 col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             }
@@ -854,7 +855,10 @@ namespace SelvaDex
         void refreshEcoCurve()
         {
             if (_controller == null || _controller.Data.GetTestType() != ETestType.BALANCE_AXIS) return;
-            welneriaCurveEcoQs.Initialzie(_controller.EquConv(), _controller, ECurveType.EcoQs_CURVE);
+            // 与导出等效曲线（CPLTData.ExportEmfPound）相同：换算数据按自平衡试验绘制
+            CPLTData eco = _controller.EquConv();
+            eco.CurTestInfo.TestId = (int)ETestId.BalanceLoad;
+            welneriaCurveEcoQs.Initialzie(eco, _controller, ECurveType.EcoQs_CURVE);
         }
 
         private void DataGradeChanged(object sender, CPLTController.DataGradeChangedEventArgs e)
@@ -1164,7 +1168,11 @@ namespace SelvaDex
 
         private void menuICopy_Click(object sender, EventArgs e)
         {
-            if (dgvDetail.GetCellCount(DataGridViewElementStates.Selected) > 0)
+            if (ActiveControl is TextBox)
+            {
+                ((TextBox)ActiveControl).Copy();
+            }
+            else if (dgvDetail.GetCellCount(DataGridViewElementStates.Selected) > 0)
             {
                 dgvDetail.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                 Clipboard.SetDataObject(dgvDetail.GetClipboardContent());
@@ -1173,6 +1181,11 @@ namespace SelvaDex
 
         private void menuIPaste_Click(object sender, EventArgs e)
         {
+            if (ActiveControl is TextBox)
+            {
+                ((TextBox)ActiveControl).Paste();
+                return;
+            }
             if (_controller == null || dgvDetail.CurrentCell == null || !Clipboard.ContainsText()) return;
             _controller.RecordPaste(dgvDetail.CurrentCell.RowIndex, dgvDetail.CurrentCell.ColumnIndex, Clipboard.GetText());
         }
