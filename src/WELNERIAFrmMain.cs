@@ -1481,7 +1481,7 @@ namespace SelvaDex
             foreach (System.Reflection.FieldInfo field in GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
             {
                 object value = field.GetValue(this);
-                if (value is Control || value is ToolStripItem)
+                if (value is Control || value is ToolStripItem || value is DataGridViewColumn)
                     resources.ApplyResources(value, field.Name);
             }
             foreach (ComboBox combo in new ComboBox[] { cmbTestType, cmbTestStandard, cmbPanelType })
