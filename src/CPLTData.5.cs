@@ -384,17 +384,17 @@ namespace SelvaDex
         /// <returns></returns>
         private string createEmfPath()
         {
-            string tempDir = Environment.GetEnvironmentVariable("TEMP");
+            string tempDir = Path.GetTempPath();
             DirectoryInfo dir = new DirectoryInfo(tempDir);
             string emfDir = dir.FullName;
 
             Random random = new Random();
             int rand = 0;
-            while (File.Exists(String.Format("{0}\\{1}.emf", emfDir, rand)))
+            while (File.Exists(Path.Combine(emfDir, rand + ".emf")))
             {
                 rand = random.Next(0, 999999);
             }
-            return String.Format("{0}\\{1}.emf", emfDir, rand);
+            return Path.Combine(emfDir, rand + ".emf");
         }
 
         /// <summary>
@@ -567,9 +567,8 @@ namespace SelvaDex
 
             Image img = new System.Drawing.Bitmap((int)(imgWidth * scaleFactor), (int)(imgHeight * scaleFactor), PixelFormat.Format24bppRgb);
             Graphics imgG = Graphics.FromImage(img);
-            Metafile bitMF = new Metafile(emfPath, imgG.GetHdc(), rect, MetafileFrameUnit.Pixel);
-
-            Graphics g = Graphics.FromImage(bitMF);
+            // Mono's libgdiplus records no EMF: the curve is drawn on the bitmap and saved as PNG under this path.
+            Graphics g = imgG;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.Clear(Color.White);
             g.PageUnit = GraphicsUnit.Pixel;
@@ -597,6 +596,7 @@ namespace SelvaDex
             paintCurve(ref g, imgWidthRect, imgHeightRect, drawlineList, layout, _testType, curveType, _desc, _xName, _yName, maxY, CurTestInfo.Reverse, SysControlLoadDisplayFormat);
             g.Save();
             g.Dispose();
+            img.Save(emfPath, ImageFormat.Png);
 
             return emfPath;
         }
@@ -611,6 +611,8 @@ namespace SelvaDex
             , ECurveType curveType, String SysControlLoadDisplayFormat)
         {
             NorriRa.WriteLine("CPLTData.ExportEmfMillimeter");
+            // libgdiplus records no EMF and misplaces text drawn in millimetres: Mono takes the pixel export (a PNG), sized in points.
+            if (Type.GetType("Mono.Runtime") != null) return ExportEmfPound(imageWidth / CPLTGlobal.Factor, imageHeight / CPLTGlobal.Factor, curveType, SysControlLoadDisplayFormat);
             float maxY = 0;
             float scaleFactor = 1.3333334f;
             float imgWidth = imageWidth;

@@ -254,7 +254,7 @@ namespace SelvaDex
             RectangleF rec = new RectangleF(Margin.Left, Margin.Top - height, 210.0f - Margin.Left - Margin.Right, height);
 
             //打印文本
-            graph.DrawString(PageHeader.Text, new Font("Times New Roman", PageHeader.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter), 
+            graph.DrawString(PageHeader.Text, new Font("Times New Roman", PageHeader.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World), 
                 Brushes.Black, rec, format);
 
             //打印分界线
@@ -319,7 +319,7 @@ namespace SelvaDex
             RectangleF rec = new RectangleF(Margin.Left, Margin.Top, 210.0f - Margin.Left - Margin.Right, height);
 
             //打印文本
-            graph.DrawString(Titile.Text, new Font("Times New Roman", Titile.FontSize * CPLTGlobal.Factor, FontStyle.Bold, GraphicsUnit.Millimeter),
+            graph.DrawString(Titile.Text, new Font("Times New Roman", Titile.FontSize * CPLTGlobal.Factor, FontStyle.Bold, GraphicsUnit.World),
                 Brushes.Black, rec, format);
         }
 
@@ -333,7 +333,7 @@ namespace SelvaDex
             RectangleF rec = new RectangleF(Margin.Left, Margin.Top, 210.0f - Margin.Left - Margin.Right, height);
 
             //打印文本
-            graph.DrawString(text, new Font("Times New Roman", Titile.FontSize * CPLTGlobal.Factor, FontStyle.Bold, GraphicsUnit.Millimeter),
+            graph.DrawString(text, new Font("Times New Roman", Titile.FontSize * CPLTGlobal.Factor, FontStyle.Bold, GraphicsUnit.World),
                 Brushes.Black, rec, format);
         }
 
@@ -350,7 +350,7 @@ namespace SelvaDex
             RectangleF rec = new RectangleF(Margin.Left, Margin.Top, 297.0f - Margin.Left - Margin.Right, height);
 
             //打印文本
-            graph.DrawString(text, new Font("Times New Roman", Titile.FontSize * CPLTGlobal.Factor, FontStyle.Bold, GraphicsUnit.Millimeter),
+            graph.DrawString(text, new Font("Times New Roman", Titile.FontSize * CPLTGlobal.Factor, FontStyle.Bold, GraphicsUnit.World),
                 Brushes.Black, rec, format);
         }
     }

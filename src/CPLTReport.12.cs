@@ -691,7 +691,13 @@ namespace SelvaDex
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 
             g.Clear(Color.White);
-            g.PageUnit = GraphicsUnit.Millimeter;
+            // Millimetres through the world transform, fonts in world units: libgdiplus places text in the surface's
+            // own unit (pixels on a preview page, points on a printer page), whatever the page unit. Mono's printer
+            // hands the same Graphics to every page, so the transform is set anew.
+            g.ResetTransform();
+            bool preview = ((PrintDocument)sender).PrintController.IsPreview;
+            g.PageUnit = preview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
+            g.ScaleTransform((preview ? dpi : 72) / 25.4f, (preview ? g.DpiY : 72) / 25.4f);
 
             PrintHeader(ref g);
             PrintFooter(ref g);

@@ -156,7 +156,7 @@ namespace SelvaDex
         /// </summary>
         private void printCurve_Down(ref Graphics graph)
         {
-            Font titleFont = new System.Drawing.Font("Times New Roman", (float)SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+            Font titleFont = new System.Drawing.Font("Times New Roman", (float)SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
             Pen borderPen = new Pen(Color.Black, 0.01f);
             StringFormat textFormat = new StringFormat();
             textFormat.LineAlignment = StringAlignment.Center;
@@ -285,7 +285,7 @@ namespace SelvaDex
 
                     graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                     string sFileName = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[0]);
-                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y, rect.Width, rect.Height);
                 }
                 else if (_curveList.Count == 2)
                 {
@@ -294,12 +294,12 @@ namespace SelvaDex
 
                     graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                     string sFileName = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[0]);
-                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y, rect.Width, rect.Height);
 
                     rect = new RectangleF(Margin.Left, rect.Y + curveHeight2, width, curveHeight2);
                     graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                     sFileName = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[1]);
-                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y, rect.Width, rect.Height);
                 }
                 else if (_curveList.Count == 3)
                 {
@@ -309,17 +309,17 @@ namespace SelvaDex
                     rect.X += rect.Width;
                     graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                     string sFileName = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[1]);
-                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y, rect.Width, rect.Height);
 
                     rect.X = Margin.Left;
                     graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                     sFileName = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[0]);
-                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y, rect.Width, rect.Height);
 
                     rect.Y += rect.Height;
                     graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                     sFileName = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[2]);
-                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y, rect.Width, rect.Height);
                 }
             }
             else
@@ -434,7 +434,7 @@ namespace SelvaDex
 
                 graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                 string sFileName = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[_curPageIndex]);
-                graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y);
+                graph.DrawImage(new Bitmap(sFileName), rect.X, rect.Y, rect.Width, rect.Height);
             }
         }
 
@@ -443,7 +443,7 @@ namespace SelvaDex
         /// </summary>
         private void printTableSummary_Down(ref Graphics graph)
         {
-            Font titleFont = new Font("Times New Roman", (float)SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+            Font titleFont = new Font("Times New Roman", (float)SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
             Pen borderPen = new Pen(Color.Black, 0.01f);
             StringFormat textFormat = new StringFormat();
             textFormat.LineAlignment = StringAlignment.Center;

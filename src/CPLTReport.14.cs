@@ -17,7 +17,7 @@ namespace SelvaDex
             int aOffsetNum = aCurTestInfo.OffsetNum;
             string aTitle = string.Format(Resources.Content40, Titile.Text);
             PrintTitle(ref graph, aTitle);
-            Font aFont = new Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+            Font aFont = new Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
             Pen aPen = new Pen(Color.Black, 0.01f);
             StringFormat aFormat = new StringFormat();
             aFormat.LineAlignment = StringAlignment.Center;
@@ -282,7 +282,7 @@ namespace SelvaDex
             int aOffsetNum = aCurTestInfo.OffsetNum;
             string aTitle = string.Format(Resources.Content40, Titile.Text);
             PrintHorizontalTitle(ref graph, aTitle);
-            Font aFont = new Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+            Font aFont = new Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
             Pen aPen = new Pen(Color.Black, 0.01f);
             StringFormat aFormat = new StringFormat();
             aFormat.LineAlignment = StringAlignment.Center;

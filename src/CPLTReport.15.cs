@@ -19,7 +19,7 @@ namespace SelvaDex
                 PrintTitle(ref graph, titile);
 
                 Font font = new Font("Times New Roman",
-                    SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+                    SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
                 Pen p = new Pen(Color.Black, 0.01f);
                 StringFormat sf = new StringFormat();
                 sf.LineAlignment = StringAlignment.Center;
@@ -169,7 +169,7 @@ namespace SelvaDex
                     rect = new RectangleF(Margin.Left, rect.Y, width, curveHeight);
                     graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                     string path = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[0]);
-                    graph.DrawImage(new Bitmap(path), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(path), rect.X, rect.Y, rect.Width, rect.Height);
                 }
                 else if (_curveList.Count == 2)
                 {
@@ -177,12 +177,12 @@ namespace SelvaDex
                     rect = new RectangleF(Margin.Left, rect.Y, width, curveHeight);
                     graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                     string path = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[0]);
-                    graph.DrawImage(new Bitmap(path), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(path), rect.X, rect.Y, rect.Width, rect.Height);
 
                     rect = new RectangleF(Margin.Left, rect.Y + curveHeight, width, curveHeight);
                     graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                     string path2 = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[1]);
-                    graph.DrawImage(new Bitmap(path2), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(path2), rect.X, rect.Y, rect.Width, rect.Height);
                 }
                 else if (_curveList.Count == 3)
                 {
@@ -190,18 +190,18 @@ namespace SelvaDex
                     rect = new RectangleF(Margin.Left, rect.Y, width / 2, curveHeight);
                     graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                     string path = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[0]);
-                    graph.DrawImage(new Bitmap(path), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(path), rect.X, rect.Y, rect.Width, rect.Height);
 
                     rect.X += rect.Width;
                     graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                     string path2 = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[1]);
-                    graph.DrawImage(new Bitmap(path2), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(path2), rect.X, rect.Y, rect.Width, rect.Height);
 
                     rect.X = Margin.Left;
                     rect.Y += rect.Height;
                     graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                     string path3 = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[2]);
-                    graph.DrawImage(new Bitmap(path3), rect.X, rect.Y);
+                    graph.DrawImage(new Bitmap(path3), rect.X, rect.Y, rect.Width, rect.Height);
                 }
             }
             else
@@ -210,7 +210,7 @@ namespace SelvaDex
                 PrintTitle(ref graph, titile);
 
                 Font font = new Font("Times New Roman",
-                    SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+                    SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
                 Pen p = new Pen(Color.Black, 0.01f);
                 StringFormat sf = new StringFormat();
                 sf.LineAlignment = StringAlignment.Center;
@@ -357,7 +357,7 @@ namespace SelvaDex
                 rect = new RectangleF(Margin.Left, rect.Y, width, curveHeight);
                 graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                 string curvepath = Controller.ExportEmfMillimeter(rect.Width, rect.Height, _curveList[_curPageIndex]);
-                graph.DrawImage(new Bitmap(curvepath), rect.X, rect.Y);
+                graph.DrawImage(new Bitmap(curvepath), rect.X, rect.Y, rect.Width, rect.Height);
             }
         }
 
@@ -372,7 +372,7 @@ namespace SelvaDex
             PrintTitle(ref graph, titile);
 
             Font font = new Font("Times New Roman",
-                SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+                SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
             Pen p = new Pen(Color.Black, 0.01f);
             StringFormat sf = new StringFormat();
             sf.LineAlignment = StringAlignment.Center;

@@ -16,7 +16,7 @@ namespace SelvaDex
             PrintTitle(ref graph, reportTitle);
 
             System.Drawing.Font fontToPrint = new System.Drawing.Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor,
-                System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter);
+                System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
             System.Drawing.StringFormat strFormatToPrint = new System.Drawing.StringFormat();
 
             System.Drawing.Pen blackPen_001 = new System.Drawing.Pen(System.Drawing.Color.Black, 0.01f);
@@ -329,7 +329,7 @@ namespace SelvaDex
             PrintHorizontalTitle(ref graph, reportTitle);
 
             System.Drawing.Font fontToPrint = new System.Drawing.Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor,
-                System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter);
+                System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
             System.Drawing.StringFormat strFormatToPrint = new System.Drawing.StringFormat();
 
             System.Drawing.Pen blackPen_001 = new System.Drawing.Pen(System.Drawing.Color.Black, 0.01f);

@@ -51,7 +51,7 @@ namespace SelvaDex
             string title = string.Format(SelvaDex.Properties.Resources.Content62, Titile.Text);
             PrintTitle(ref graph, title);
 
-            Font font = new Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Millimeter);
+            Font font = new Font("Times New Roman", SignatureTop.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World);
 
             Pen pen = new Pen(Color.Black, 0.01f);
             StringFormat format = new StringFormat();
@@ -152,7 +152,7 @@ namespace SelvaDex
 
             //曲线image
             string fileName = Controller.EquConv().ExportEmfMillimeter(rec.Width, rec.Height, ECurveType.EcoQs_CURVE, Controller.SystemConfig.SysControlLoadDisplayFormat);
-            graph.DrawImage(new Bitmap(fileName), rec.X, rec.Y);
+            graph.DrawImage(new Bitmap(fileName), rec.X, rec.Y, rec.Width, rec.Height);
 
             rec = new RectangleF(Margin.Left, rec.Y + lastYPos, nWidth, lastYPos);
 

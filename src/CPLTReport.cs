@@ -132,7 +132,7 @@ namespace SelvaDex
 
             if (bRet == true)
             {
-                Process.Start(filename);
+                try { Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "\"" + filename + "\""); } // Debian's Mono hands no document to an opener
             }
 		}
 

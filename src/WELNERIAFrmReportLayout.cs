@@ -210,6 +210,8 @@ namespace SelvaDex
             cbHeaderSize.Text = _report.PageHeader.FontSize.ToString();
 
             cbTitleSize.Text = _report.Titile.FontSize.ToString();
+            // A title typed in (none of the list's test titles) comes back from the saved layout.
+            if (!string.IsNullOrEmpty(_report.Titile.Text) && !cbTitleData.Items.Contains(_report.Titile.Text)) cbTitleData.Text = _report.Titile.Text;
             cbFieldSize.Text = _report.SignatureTop.FontSize.ToString();
 
             cbRows.Text = _report.RowsOfPage.ToString();

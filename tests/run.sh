@@ -5,6 +5,8 @@ cd "$(dirname "$0")/.."
 dotnet build tests/SelvaDex.Tests/SelvaDex.Tests.csproj -nologo -v q
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all TMP="${TMP:-/tmp}"
+# Stand-in host programs (stubs/bin/xdg-open opens finished reports) come first on PATH.
+export PATH="$PWD/stubs/bin:$PATH"
 set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/SelvaDex.Tests/bin/Debug/SelvaDex.Tests.dll -noshadow -parallel none | tee /tmp/xunit.out
 status=${PIPESTATUS[0]}

@@ -94,7 +94,9 @@ namespace Novacode
             this.path = path;
             this.stream = stream;
             package = WordprocessingDocument.Create(buffer, WordprocessingDocumentType.Document);
+            // The last section follows on from a section closed before it; a page break or a new section starts its page.
             package.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.SectionProperties(
+                new W.SectionType { Val = W.SectionMarkValues.Continuous },
                 new W.PageSize { Width = 11906, Height = 16838 }, // A4
                 new W.PageMargin { Top = 1440, Bottom = 1440, Left = 1800, Right = 1800, Header = 851, Footer = 992, Gutter = 0 })));
             Headers = new Headers();
