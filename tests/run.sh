@@ -4,7 +4,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/SelvaDex.Tests/SelvaDex.Tests.csproj -nologo -v q
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-export MONO_IOMAP=all TMP="${TMP:-/tmp}"
+export MONO_IOMAP=all TMP="${TMP:-/tmp}" SELVADEX_SERVER="${SELVADEX_SERVER:-http://127.0.0.1:9}"
 # Stand-in host programs (stubs/bin/xdg-open opens finished reports) come first on PATH.
 export PATH="$PWD/stubs/bin:$PATH"
 set +e
