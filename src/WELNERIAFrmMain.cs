@@ -793,7 +793,7 @@ namespace SelvaDex
                 List<object> values = new List<object>();
                 values.Add(string.Format(ctrlLoadFormat, record.ControlLoad));
                 if (config.SysDisplayTime)
-                    values.Add(record.Time);
+                    values.Add(Convert.ToDateTime(record.Time).ToString(config.SysDisplayTimeShowMinute ? "HH:mm" : "HH:mm:ss"));
                 values.Add(record.Interval);
                 values.Add(string.Format(sampleFormat, record.SampleLoad));
                 if (config.SysDisplayPressure)
