@@ -667,9 +667,7 @@ namespace SelvaDex
             _controller.MoveCurveEvent += (s, a) => refreshAll(false);
             _controller.DataGradeChangedEvent += DataGradeChanged;
 
-            welneriaCurveQs.Initialzie(_controller, ECurveType.Qs_CURVE);
-            welneriaCurvelgQ.Initialzie(_controller, ECurveType.slgQ_CURVE);
-            welneriaCurvelgt.Initialzie(_controller, ECurveType.slgt_CURVE);
+            initCurves();
             refreshAll(true);
             enableDataCommands(true);
             bool balance = _controller.Data.GetTestType() == ETestType.BALANCE_AXIS;
@@ -775,6 +773,13 @@ namespace SelvaDex
             welneriaCurvelgQ.Refresh();
             welneriaCurvelgt.Refresh();
             if (tabCurves.SelectedTab == tabPageEcoQs) refreshEcoCurve();
+        }
+
+        private void initCurves()
+        {
+            welneriaCurveQs.Initialzie(_controller, ECurveType.Qs_CURVE);
+            welneriaCurvelgQ.Initialzie(_controller, ECurveType.slgQ_CURVE);
+            welneriaCurvelgt.Initialzie(_controller, ECurveType.slgt_CURVE);
         }
 
         void refreshTableDetailData()
@@ -1022,9 +1027,7 @@ namespace SelvaDex
             info.JackRatio = tbJackRatio.Text;
             info.DevicdType = tbDevicdType.Text;
             info.OffsetId = tbOffsetId.Text;
-            welneriaCurveQs.Initialzie(_controller, ECurveType.Qs_CURVE);
-            welneriaCurvelgQ.Initialzie(_controller, ECurveType.slgQ_CURVE);
-            welneriaCurvelgt.Initialzie(_controller, ECurveType.slgt_CURVE);
+            initCurves();
             refreshAll(true);
         }
 
@@ -1496,9 +1499,7 @@ namespace SelvaDex
             foreach (WELNERIACurve curve in new WELNERIACurve[] { welneriaCurveQs, welneriaCurvelgQ, welneriaCurvelgt, welneriaCurveEcoQs })
                 curve.ApplyResources();
             if (_controller == null) return;
-            welneriaCurveQs.Initialzie(_controller, ECurveType.Qs_CURVE);
-            welneriaCurvelgQ.Initialzie(_controller, ECurveType.slgQ_CURVE);
-            welneriaCurvelgt.Initialzie(_controller, ECurveType.slgt_CURVE);
+            initCurves();
             refreshAll(true);
         }
     }
