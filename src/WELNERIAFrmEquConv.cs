@@ -5,7 +5,6 @@
  * into that object only when all four boxes hold numbers; otherwise the dialog stays open.
  */
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace SelvaDex
@@ -27,22 +26,11 @@ namespace SelvaDex
             txtPileDensity.Text = param.PileDensity.ToString();
         }
 
-        private bool readValue(TextBox txt, out float value)
-        {
-            if (float.TryParse(txt.Text.Trim(), out value))
-            {
-                return true;
-            }
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(WELNERIAFrmEquConv));
-            MessageBox.Show(resources.GetString("InvalidNumber"), SelvaDex.Properties.Resources.Content21, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            return false;
-        }
-
         private void btnOK_Click(object sender, EventArgs e)
         {
             float ep, upPileLength, omega, pileDensity;
-            if (!readValue(txtEp, out ep) || !readValue(txtUpPileLength, out upPileLength)
-                || !readValue(txtOmega, out omega) || !readValue(txtPileDensity, out pileDensity))
+            if (!YLFrmInputDisplacement.ReadNumber(txtEp, out ep) || !YLFrmInputDisplacement.ReadNumber(txtUpPileLength, out upPileLength)
+                || !YLFrmInputDisplacement.ReadNumber(txtOmega, out omega) || !YLFrmInputDisplacement.ReadNumber(txtPileDensity, out pileDensity))
             {
                 return;
             }

@@ -3,7 +3,6 @@
  * caller reads JackK and JackB after OK. Text that is not a number keeps the dialog open.
  */
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace SelvaDex
@@ -25,21 +24,10 @@ namespace SelvaDex
             txtB.Text = jackB.ToString();
         }
 
-        private bool readValue(TextBox txt, out float value)
-        {
-            if (float.TryParse(txt.Text.Trim(), out value))
-            {
-                return true;
-            }
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(WELNERIAFrmJackConfig));
-            MessageBox.Show(resources.GetString("InvalidNumber"), SelvaDex.Properties.Resources.Content21, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            return false;
-        }
-
         private void btnOK_Click(object sender, EventArgs e)
         {
             float k, b;
-            if (!readValue(txtK, out k) || !readValue(txtB, out b))
+            if (!YLFrmInputDisplacement.ReadNumber(txtK, out k) || !YLFrmInputDisplacement.ReadNumber(txtB, out b))
             {
                 return;
             }

@@ -5,7 +5,6 @@
  * the caller passes ("kN" or "kPa"). OK with text that is not a number keeps the dialog open.
  */
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace SelvaDex
@@ -41,10 +40,8 @@ namespace SelvaDex
         private void btnOK_Click(object sender, EventArgs e)
         {
             float value;
-            if (!float.TryParse((rbLoad.Checked ? txtLoad : txtOffset).Text.Trim(), out value))
+            if (!YLFrmInputDisplacement.ReadNumber(rbLoad.Checked ? txtLoad : txtOffset, out value))
             {
-                ComponentResourceManager resources = new ComponentResourceManager(typeof(WELNERIAFrmMark));
-                MessageBox.Show(resources.GetString("InvalidNumber"), SelvaDex.Properties.Resources.Content21, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             CPLTMarkPoint markPoint = new CPLTMarkPoint();

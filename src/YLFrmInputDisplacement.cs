@@ -24,13 +24,25 @@ namespace SelvaDex
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 读取输入框中的数；不是数时提示并返回 false（各输入对话框共用）
+        /// </summary>
+        internal static bool ReadNumber(TextBox txt, out float value)
+        {
+            if (float.TryParse(txt.Text.Trim(), out value))
+            {
+                return true;
+            }
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(YLFrmInputDisplacement));
+            MessageBox.Show(resources.GetString("InvalidNumber"), SelvaDex.Properties.Resources.Content21, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             float value;
-            if (!float.TryParse(txtValue.Text.Trim(), out value))
+            if (!ReadNumber(txtValue, out value))
             {
-                ComponentResourceManager resources = new ComponentResourceManager(typeof(YLFrmInputDisplacement));
-                MessageBox.Show(resources.GetString("InvalidNumber"), SelvaDex.Properties.Resources.Content21, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             Displacement = value;
