@@ -490,7 +490,7 @@ namespace SelvaDex
             }
             if (flag)
             {
-                try { Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "\"" + filename + "\""); } // Debian's Mono hands no document to an opener
+                openReport(filename);
             }
         }
     }

@@ -288,7 +288,7 @@ namespace SelvaDex
 
             if (success)
             {
-                try { System.Diagnostics.Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + filename + "\""); } // Debian's Mono hands no document to an opener
+                openReport(filename);
             }
 
         }

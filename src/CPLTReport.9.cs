@@ -527,7 +527,7 @@ namespace SelvaDex
                 MessageBox.Show(ex.Message, Resources.Content21, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
-            if (success) try { Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "\"" + filename + "\""); } // Debian's Mono hands no document to an opener
+            if (success) openReport(filename);
         }
     }
 }

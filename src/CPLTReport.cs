@@ -132,9 +132,17 @@ namespace SelvaDex
 
             if (bRet == true)
             {
-                try { Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "\"" + filename + "\""); } // Debian's Mono hands no document to an opener
+                openReport(filename);
             }
 		}
+
+        /// <summary>
+        /// 用宿主程序打开生成的报告；Debian 的 Mono 不把文档交给桌面打开程序，此时直接启动 xdg-open
+        /// </summary>
+        private static void openReport(string filename)
+        {
+            try { Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "\"" + filename + "\""); }
+        }
 
         private void insertCurve_DOCX(DocX document,ETestType testType,string filename)
         {
