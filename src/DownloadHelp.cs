@@ -17,7 +17,7 @@ namespace SelvaDex
         /// </summary>
         public static int downloadFile(string localFile, string key)
         {
-            string url = ServerSettings.Origin("http://203.0.113.10:9526") + "/share/" + Uri.EscapeDataString(key);
+            string url = ServerSettings.ShareUrl(key);
             string partFile = localFile + ".part";
             try
             {

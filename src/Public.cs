@@ -551,6 +551,14 @@ namespace SelvaDex
             string s = Environment.GetEnvironmentVariable("SELVADEX_SERVER");
             return string.IsNullOrEmpty(s) ? defaultOrigin : s.TrimEnd('/');
         }
+
+        /// <summary>
+        /// The share store's address of a file shared under an extract code (UploadHelp, DownloadHelp).
+        /// </summary>
+        public static string ShareUrl(string key)
+        {
+            return Origin("http://203.0.113.10:9526") + "/share/" + Uri.EscapeDataString(key);
+        }
     }
 
     public class ServerAPIFactory

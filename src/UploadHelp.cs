@@ -18,7 +18,7 @@ namespace SelvaDex
         /// </summary>
         public static int uploadData(string localFile, string key)
         {
-            string url = ServerSettings.Origin("http://203.0.113.10:9526") + "/share/" + Uri.EscapeDataString(key);
+            string url = ServerSettings.ShareUrl(key);
             string ret = ServerAPIFactory.CreateServerAPI().FileUpload(url, "", localFile);
             if (ret == null)
             {
