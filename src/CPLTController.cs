@@ -254,12 +254,12 @@ namespace SelvaDex {
             OnRedo(new RedoEventArgs(Data));
         }
 
-        public void SavePLMFile() {
+        public bool SavePLMFile() {
             Data.CurTestInfo.Omega = this.EquConvParam.Omega;
             Data.CurTestInfo.UpPileLength = this.EquConvParam.UpPileLength;
             Data.CurTestInfo.Ep = this.EquConvParam.Ep;
             Data.CurTestInfo.PileDensity = this.EquConvParam.PileDensity;
-            Data.SavePLMFile();
+            return Data.SavePLMFile();
         }
 
         public void SaveAsPLMFile(string fileName) {

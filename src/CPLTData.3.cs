@@ -220,7 +220,8 @@ namespace SelvaDex
         public void SetSamplingInterval(int[] loadIntervals, int[] unloadIntervals)
         {
             int k = 0;
-            for (int i = 0; i < CurSampleData.Count; i++)
+            // 起始记录（第 0 条）保留其间隔，第一级从试验开始计时
+            for (int i = 1; i < CurSampleData.Count; i++)
             {
                 CPLTRecord record = CurSampleData[i];
                 k = (i > 0 && record.Grade == CurSampleData[i - 1].Grade && record.Phase == CurSampleData[i - 1].Phase) ? k + 1 : 0;
@@ -265,7 +266,7 @@ namespace SelvaDex
 
         public void RecordPaste(bool showTime,bool showPressure,int rindex,int cindex,string text)
         {
-            string[] sArray = Regex.Split(text, "\r\n", RegexOptions.IgnoreCase);
+            string[] sArray = Regex.Split(text.Replace("\r", ""), "\n", RegexOptions.IgnoreCase);
             List<List<float>> dataMatrix = new List<List<float>>();
             int rowCount;
             if (sArray[sArray.Length - 1] == "")

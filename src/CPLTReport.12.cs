@@ -705,7 +705,7 @@ namespace SelvaDex
             printReportContent(ref g);
 
             _curPageIndex++;
-            if (_curPageIndex == _pageCount)
+            if (_curPageIndex >= _pageCount)
             {
                 e.HasMorePages = false;
                 _curPageIndex = 0;

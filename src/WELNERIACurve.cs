@@ -320,6 +320,18 @@ namespace SelvaDex
         }
 
         /// <summary>
+        /// Lays the box out and hands the controller the current Qs lines, which its equivalent
+        /// conversion reads; also called without painting while this control is hidden.
+        /// </summary>
+        public void UpdateCurveList()
+        {
+            if (_controller == null) return;
+            initSomeParams(_waveLayout, _testType, _curveType, picBoxCurve.Width, picBoxCurve.Height, out _maxY);
+            _curveList_QS = initCurveList(_testType, ECurveType.Qs_CURVE, _revese, _waveLayout);
+            _controller.setCurveList(_curveList_QS);
+        }
+
+        /// <summary>
         /// Rebuilds the layout and the curve lists from the controller on every repaint, then draws
         /// in this order: plot background and title, origin translation, any drag in progress, axes
         /// and curves, crosshair, hover highlight and finally marker points. Since the lists are
@@ -341,11 +353,9 @@ namespace SelvaDex
 
                 // Must run first: it sets AreaWidth, AreaHeight, the half heights, both ratios,
                 // _maxY and _revese, all of which initCurveList and paintCurvePixel read.
-                initSomeParams(_waveLayout, _testType, _curveType, width, height, out _maxY);
                 // The Qs lines are built and passed to the controller before the lines for the
                 // displayed curve type, even when that type is a log curve.
-                _curveList_QS = initCurveList(_testType, ECurveType.Qs_CURVE, _revese, _waveLayout);
-                _controller.setCurveList(_curveList_QS);
+                UpdateCurveList();
                 _curveList = initCurveList(_testType, _curveType, _revese, _waveLayout);
 
                 NorriRa.WriteLine("_waveLayout.XRatio = {0}", _waveLayout.XRatio);

@@ -562,7 +562,7 @@ namespace SelvaDex
                     System.Threading.Thread.Sleep(100);
                 }
 
-                Process.Start("Explorer", @"/select," + filePath.TrimEnd('\\'));
+                Process.Start("Explorer", "/select,\"" + filePath.TrimEnd('\\') + "\"");
             }
         }
 

@@ -18,8 +18,6 @@ namespace SelvaDex
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WELNERIAFrmDisplayConfig));
             this.chkTime = new System.Windows.Forms.CheckBox();
             this.chkPressure = new System.Windows.Forms.CheckBox();
-            this.chkThousandth = new System.Windows.Forms.CheckBox();
-            this.chkHighPrecision = new System.Windows.Forms.CheckBox();
             this.chkZeroHour = new System.Windows.Forms.CheckBox();
             this.lblFormat = new System.Windows.Forms.Label();
             this.cbFormat = new System.Windows.Forms.ComboBox();
@@ -42,18 +40,6 @@ namespace SelvaDex
             resources.ApplyResources(this.chkPressure, "chkPressure");
             this.chkPressure.Name = "chkPressure";
             this.chkPressure.UseVisualStyleBackColor = true;
-            // 
-            // chkThousandth
-            // 
-            resources.ApplyResources(this.chkThousandth, "chkThousandth");
-            this.chkThousandth.Name = "chkThousandth";
-            this.chkThousandth.UseVisualStyleBackColor = true;
-            // 
-            // chkHighPrecision
-            // 
-            resources.ApplyResources(this.chkHighPrecision, "chkHighPrecision");
-            this.chkHighPrecision.Name = "chkHighPrecision";
-            this.chkHighPrecision.UseVisualStyleBackColor = true;
             // 
             // chkZeroHour
             // 
@@ -144,8 +130,6 @@ namespace SelvaDex
             this.Controls.Add(this.cbFormat);
             this.Controls.Add(this.lblFormat);
             this.Controls.Add(this.chkZeroHour);
-            this.Controls.Add(this.chkHighPrecision);
-            this.Controls.Add(this.chkThousandth);
             this.Controls.Add(this.chkPressure);
             this.Controls.Add(this.chkTime);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -161,8 +145,6 @@ namespace SelvaDex
 
         private System.Windows.Forms.CheckBox chkTime;
         private System.Windows.Forms.CheckBox chkPressure;
-        private System.Windows.Forms.CheckBox chkThousandth;
-        private System.Windows.Forms.CheckBox chkHighPrecision;
         private System.Windows.Forms.CheckBox chkZeroHour;
         private System.Windows.Forms.Label lblFormat;
         private System.Windows.Forms.ComboBox cbFormat;

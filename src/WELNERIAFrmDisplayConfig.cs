@@ -1,6 +1,6 @@
 /*
  * Edits the display settings of the CPLTSystemConfig the caller passes: the time and pressure
- * columns, thousandths, high precision, the zero-minute records and the three number formats
+ * columns, the zero-minute records and the three number formats
  * (F0 to F4). OK writes into that object; saving and refreshing are the caller's part. A format
  * outside F0 to F4 shows no selection and is kept.
  */
@@ -23,8 +23,6 @@ namespace SelvaDex
 
             chkTime.Checked = config.SysDisplayTime;
             chkPressure.Checked = config.SysDisplayPressure;
-            chkThousandth.Checked = config.SysDisplayThousandth;
-            chkHighPrecision.Checked = config.SysHighprecisionDP;
             chkZeroHour.Checked = config.SysShowTheZeroHourData;
             cbFormat.SelectedIndex = cbFormat.Items.IndexOf(config.SysDisplayFormat);
             cbSampleFormat.SelectedIndex = cbSampleFormat.Items.IndexOf(config.SysSampleDisplayFormat);
@@ -35,8 +33,6 @@ namespace SelvaDex
         {
             _config.SysDisplayTime = chkTime.Checked;
             _config.SysDisplayPressure = chkPressure.Checked;
-            _config.SysDisplayThousandth = chkThousandth.Checked;
-            _config.SysHighprecisionDP = chkHighPrecision.Checked;
             _config.SysShowTheZeroHourData = chkZeroHour.Checked;
             if (cbFormat.SelectedIndex >= 0) _config.SysDisplayFormat = cbFormat.Text;
             if (cbSampleFormat.SelectedIndex >= 0) _config.SysSampleDisplayFormat = cbSampleFormat.Text;

@@ -16,6 +16,7 @@ namespace SelvaDex
             TextUtil.WriteLog("debug.log", "WELNERIAFrmMain::InitTableSummaryFormat()...");
 
             dgvSummary.Columns.Clear();
+            dgvSummary.ClearSpanInfo();
             lstTableSummaryHeaderText = new List<string>();
 
             DataGridViewColumn column = new DataGridViewTextBoxColumn();
@@ -566,7 +567,7 @@ namespace SelvaDex
 
                 if (e.ColumnIndex == 4 || e.ColumnIndex == 5)
                 {
-                    refreshTableSummaryData();
+                    BeginInvoke((MethodInvoker)refreshTableSummaryData);
                 }
             }
             catch (Exception err)
@@ -840,6 +841,7 @@ namespace SelvaDex
         {
             if (_controller == null || _controller.Data.GetTestType() != ETestType.BALANCE_AXIS) return;
             dgvEco.Rows.Clear();
+            welneriaCurveQs.UpdateCurveList();   // EquConv 按当前数据的 Q-s 曲线插值，Q-s 页未显示时也要更新
             data4RefreshTableEcoData = _controller.EquConv();
             EcoDataSourceTable = new DataTable();
             EcoDataSourceTable.Columns.Add("col1");
@@ -857,13 +859,22 @@ namespace SelvaDex
             }
         }
 
+        /// <summary>
+        /// 等效 Q-s 曲线的数据；坐标轴按钮在该页显示时调整它的坐标轴。非自平衡试验时为 null，曲线隐藏
+        /// </summary>
+        private CPLTData _ecoData;
+
         void refreshEcoCurve()
         {
-            if (_controller == null || _controller.Data.GetTestType() != ETestType.BALANCE_AXIS) return;
+            if (_controller == null) return;
+            _ecoData = null;
+            welneriaCurveEcoQs.Visible = _controller.Data.GetTestType() == ETestType.BALANCE_AXIS;
+            if (!welneriaCurveEcoQs.Visible) return;
+            welneriaCurveQs.UpdateCurveList();
             // 与导出等效曲线（CPLTData.ExportEmfPound）相同：换算数据按自平衡试验绘制
-            CPLTData eco = _controller.EquConv();
-            eco.CurTestInfo.TestId = (int)ETestId.BalanceLoad;
-            welneriaCurveEcoQs.Initialzie(eco, _controller, ECurveType.EcoQs_CURVE);
+            _ecoData = _controller.EquConv();
+            _ecoData.CurTestInfo.TestId = (int)ETestId.BalanceLoad;
+            welneriaCurveEcoQs.Initialzie(_ecoData, _controller, ECurveType.EcoQs_CURVE);
         }
 
         private void DataGradeChanged(object sender, CPLTController.DataGradeChangedEventArgs e)
@@ -916,6 +927,15 @@ namespace SelvaDex
         private void changeAxis(bool load, bool add)
         {
             if (_controller == null) return;
+            if (tabCurves.SelectedTab == tabPageEcoQs && _ecoData != null)
+            {
+                if (load)
+                    _ecoData.UpdateMaxControlLoad(add);
+                else
+                    _ecoData.UpdateMaxOffset(add);
+                welneriaCurveEcoQs.Refresh();
+                return;
+            }
             if (load)
                 _controller.UpdateMaxControlLoad(add);
             else
@@ -954,9 +974,13 @@ namespace SelvaDex
             if (sender != dgvSummary || e.RowIndex < 0 || lstRecordCount == null || e.RowIndex >= lstRecordCount.Count) return;
             int first = 0;
             for (int i = 0; i < e.RowIndex; i++) first += lstRecordCount[i];
-            if (first >= dgvDetail.Rows.Count) return;
+            // lstRecordCount 计所有记录，明细表可能隐藏了零分钟记录：在显示的列表中找该级第一条
+            List<CPLTRecord> records = _controller.Data.GetCurSampleData(_controller.SystemConfig.SysShowTheZeroHourData);
+            first = records.FindIndex(r => _controller.Data.CurSampleData.IndexOf(r) >= first);
+            if (first < 0 || first >= dgvDetail.Rows.Count) return;
             tabDataTables.SelectedTab = tabPageDetail;
             dgvDetail.ClearSelection();
+            dgvDetail.CurrentCell = dgvDetail[0, first];
             dgvDetail.Rows[first].Selected = true;
             dgvDetail.FirstDisplayedScrollingRowIndex = first;
         }
@@ -1217,7 +1241,8 @@ namespace SelvaDex
         private void gradeEdit(int type)
         {
             int index = selectedRecordIndex();
-            if (index >= 0) _controller.GradeEdit(type, index);
+            // 起始记录（第 0 条）之前没有级，不能在它前面插入一级
+            if (index >= 0 && (type != 1 || index > 0)) _controller.GradeEdit(type, index);
         }
 
         private void menuIInsGrade_Click(object sender, EventArgs e)
@@ -1409,7 +1434,7 @@ namespace SelvaDex
 
         private void tsmiShareFile_Click(object sender, EventArgs e)
         {
-            if (_controller == null || !_controller.Data.SavePLMFile()) return;
+            if (_controller == null || !_controller.SavePLMFile()) return;
             new YLFrmCloudShare(System.IO.Path.ChangeExtension(_controller.Data.FileName, ".PLM")).ShowDialog();
         }
 
@@ -1419,15 +1444,15 @@ namespace SelvaDex
             SoftVersion version = ServiceAPI.GetNewestVersion(out err);
             if (version == null)
             {
-                if (!silent) MessageBox.Show(err, tsmVersionUpdate.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (!silent) MessageBox.Show(err, plainCaption(tsmVersionUpdate), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             if (Global.VersionComparison(Application.ProductVersion, version.Version))
             {
-                if (!silent) MessageBox.Show(Application.ProductVersion, tsmVersionUpdate.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (!silent) MessageBox.Show(Application.ProductVersion, plainCaption(tsmVersionUpdate), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (MessageBox.Show(version.Version + "\r\n" + version.UpdateDesc, tsmVersionUpdate.Text, MessageBoxButtons.OKCancel,
+            if (MessageBox.Show(version.Version + "\r\n" + version.UpdateDesc, plainCaption(tsmVersionUpdate), MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Question) != DialogResult.OK) return;
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.FileName = System.IO.Path.GetFileName(version.FilePath);
@@ -1454,7 +1479,15 @@ namespace SelvaDex
 
         private void CALTAVELToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(string.Format("{0}\r\n{1}", Application.ProductName, Application.ProductVersion), CALTAVELToolStripMenuItem.Text);
+            MessageBox.Show(string.Format("{0}\r\n{1}", Application.ProductName, Application.ProductVersion), plainCaption(CALTAVELToolStripMenuItem));
+        }
+
+        /// <summary>
+        /// 菜单文字去掉助记符“(&A)”“&”与末尾的“...”，作消息框标题
+        /// </summary>
+        private static string plainCaption(ToolStripItem item)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(item.Text, @"\(&\w\)|&|\.+$", "").Trim();
         }
 
         private void tsmIChinese_Click_1(object sender, EventArgs e)
@@ -1484,8 +1517,14 @@ namespace SelvaDex
             foreach (System.Reflection.FieldInfo field in GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
             {
                 object value = field.GetValue(this);
-                if (value is Control || value is ToolStripItem || value is DataGridViewColumn)
-                    resources.ApplyResources(value, field.Name);
+                if (!(value is Control || value is ToolStripItem || value is DataGridViewColumn)) continue;
+                // 只换文字：再应用设计时的大小与位置会移动已排好的控件
+                foreach (string property in new string[] { "Text", "ToolTipText", "HeaderText" })
+                {
+                    string text = resources.GetString(field.Name + "." + property);
+                    System.Reflection.PropertyInfo info = value.GetType().GetProperty(property, typeof(string));
+                    if (text != null && info != null) info.SetValue(value, text, null);
+                }
             }
             foreach (ComboBox combo in new ComboBox[] { cmbTestType, cmbTestStandard, cmbPanelType })
             {

@@ -51,7 +51,7 @@ namespace SelvaDex.Tests
         public void PasteFillsABlockOfGaugeCells()
         {
             CPLTController c = Open();
-            c.RecordPaste(24, 3, "9.00\t8.45\r\n9.50\t8.25\r\n");
+            c.RecordPaste(24, 3, "9.00\t8.45\n9.50\t8.25\n");   // 表格复制的行以 "\n" 分隔
             Assert.Equal(8.50f, c.Data.CurSampleData[24].DownTotalAverage, 2);   // (9.00 + 8.45 + 8.47 + 8.08) / 4
             Assert.Equal(8.60f, c.Data.CurSampleData[25].DownTotalAverage, 2);   // (9.50 + 8.25 + 8.52 + 8.13) / 4
             Assert.Equal(2.98f, c.Data.CurSampleData[25].DownGradeAverage, 2);   // 8.60 − 上级末次 5.62
@@ -157,14 +157,15 @@ namespace SelvaDex.Tests
         public void SetSamplingIntervalAppliesTheTablePerGrade()
         {
             CPLTController c = Open();
-            c.SetSamplingInterval(new[] { 0, 5, 10, 15, 15, 15, 30, 30 }, new[] { 0, 15, 15, 30 });   // 对话框默认值
+            c.SetSamplingInterval(new[] { 5, 5, 10, 15, 15, 15, 30, 30 }, new[] { 0, 15, 15, 30 });
             var d = c.Data.CurSampleData;
-            Assert.Equal(new[] { 0, 5, 10, 15, 15 }, d.Skip(21).Take(5).Select(r => r.Interval));
+            Assert.Equal(new[] { 0, 5, 5, 10, 15, 15 }, d.Take(6).Select(r => r.Interval));   // 起始记录保留其间隔
+            Assert.Equal(50f, d[5].TotalTime);   // 第一级从试验开始计时
             Assert.Equal(new[] { 0, 15, 15, 30, 30 }, d.Skip(32).Select(r => r.Interval));
-            Assert.Equal(375f, d.Last().TotalTime);   // 5 × 45 + 30 + 30 + 90
-            // 另加间隔为 0 的读数的固定秒数 (57+67+87+107+127) + (32+34+36)，每条再加 1~3 s
+            Assert.Equal(400f, d.Last().TotalTime);   // 5 × 50 + 30 + 30 + 90
+            // 另加卸载中间隔为 0 的读数的固定秒数 32+34+36，每条再加 1~3 s
             double s = (DateTime.Parse(d.Last().Time) - DateTime.Parse("2024-04-18 08:30:00")).TotalSeconds;
-            Assert.InRange(s, 375 * 60 + 547 + 37, 375 * 60 + 547 + 111);
+            Assert.InRange(s, 400 * 60 + 102 + 37, 400 * 60 + 102 + 111);
         }
 
         [Fact]

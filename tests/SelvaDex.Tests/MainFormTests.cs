@@ -131,19 +131,74 @@ namespace SelvaDex.Tests
         }
 
         [Fact]
+        public void SummaryRowJumpsToItsGradeAndTheStartRecordTakesNoGradeBefore()
+        {
+            WELNERIAFrmMain form = Show();
+            Call(form, "openFile", FilesTests.Sample("sample_down.PLT"));
+            DataGridView detail = Field<DataGridView>(form, "dgvDetail");
+            // 光标在起始记录上（打开文件与每次编辑之后）：它之前没有级，前插入级不改变数据
+            detail.CurrentCell = detail[0, 0];
+            Field<ToolStripMenuItem>(form, "menuIInsGrade").PerformClick();
+            Assert.Equal(37, detail.Rows.Count);
+
+            // 隐藏零分钟记录后，点汇总表第 3 行（1200 kN）的任一格：明细表选中该级第一条显示的记录
+            CPLTController controller = Field<CPLTController>(form, "_controller");
+            controller.SetSamplingInterval(new[] { 0, 5, 10, 15, 15, 15, 30, 30 }, new[] { 0, 15, 15, 30 });
+            controller.SystemConfig.SysShowTheZeroHourData = false;
+            Call(form, "refreshAll", true);
+            Call(Field<DataGridView>(form, "dgvSummary"), "OnCellClick", new DataGridViewCellEventArgs(1, 2));
+            Assert.Same(Field<TabPage>(form, "tabPageDetail"), Field<TabControl>(form, "tabDataTables").SelectedTab);
+            Assert.Equal(5, detail.CurrentCell.RowIndex);
+            Assert.Equal("1200", detail[0, 5].Value);
+            form.Close();
+        }
+
+        [Fact]
+        public void EquivalentViewsFollowTheDataOnEveryTab()
+        {
+            WELNERIAFrmMain form = Show();
+            Field<TabControl>(form, "tabDataTables").SelectedIndex = 2;
+            Field<TabControl>(form, "tabCurves").SelectedIndex = 3;
+            // 在等效页上打开自平衡文件、再平移曲线：换算表按当前数据
+            Call(form, "openFile", FilesTests.Sample("sample_balance.PLT"));
+            DataGridView eco = Field<DataGridView>(form, "dgvEco");
+            Assert.InRange(float.Parse((string)eco[1, 0].Value), 2250, 2300);
+            Assert.InRange(float.Parse((string)eco[2, 0].Value), 2.8f, 2.95f);
+            Field<CPLTController>(form, "_controller").MoveCurve(1);
+            Assert.InRange(float.Parse((string)eco[1, 0].Value), 2250, 2300);
+            Assert.InRange(float.Parse((string)eco[2, 0].Value), 3.8f, 3.95f);
+
+            // 坐标轴按钮调整显示的等效曲线
+            CPLTData ecoData = Field<CPLTData>(form, "_ecoData");
+            float maxLoad = ecoData.CurTestInfo.MaxLoad;
+            Field<Button>(form, "btnMaxQIncrease").PerformClick();
+            Assert.Equal(maxLoad * 1.05f, ecoData.CurTestInfo.MaxLoad, 1);
+
+            // 下压试验没有等效换算：不留前一文件的等效曲线
+            Call(form, "openFile", FilesTests.Sample("sample_down.PLT"));
+            Assert.False(Field<WELNERIACurve>(form, "welneriaCurveEcoQs").Visible);
+            form.Close();
+        }
+
+        [Fact]
         public void LanguageSwitchesAndIsKept()
         {
             WELNERIAFrmMain form = Show();
+            Call(form, "openFile", FilesTests.Sample("sample_down.PLT"));
             ToolStripMenuItem file = Field<ToolStripMenuItem>(form, "文件ToolStripMenuItem");
             string chinese = file.Text;
+            System.Drawing.Point place = Field<Button>(form, "btnMaxQDecrease").Location;
             Field<ToolStripMenuItem>(form, "tsmIEnglish").PerformClick();
             Assert.Equal("en", Properties.Settings.Default.LangType);
             Assert.NotEqual(chinese, file.Text);
+            // 汇总表的合并表头换成新语言的两项
+            Assert.Equal(2, Field<System.Collections.IList>(Field<DataGridView>(form, "dgvSummary"), "_spans").Count);
             Assert.NotEqual(Properties.Resources.ResourceManager.GetString("Content1", new System.Globalization.CultureInfo("zh-CN")),
                 Properties.Resources.Content1);
             Field<ToolStripMenuItem>(form, "tsmIChinese").PerformClick();
             Assert.Equal("zh-CN", Properties.Settings.Default.LangType);
             Assert.Equal(chinese, file.Text);
+            Assert.Equal(place, Field<Button>(form, "btnMaxQDecrease").Location);   // 只换文字，控件不移动
             form.Close();
         }
     }

@@ -126,12 +126,16 @@ namespace SelvaDex.Tests
         }
 
         [Theory]
-        [InlineData("sample_down.PLT", 4)]      // 曲线、汇总表、记录表 37 行 / 每页 20 行
-        [InlineData("sample_balance.PLT", 5)]   // 曲线、汇总表、记录表 41 行 / 每页 20 行
-        public void PrintedPageCount(string name, int pages)
+        [InlineData("sample_down.PLT", 4, false)]      // 曲线、汇总表、记录表 37 行 / 每页 20 行
+        [InlineData("sample_balance.PLT", 5, false)]   // 曲线、汇总表、记录表 41 行 / 每页 20 行
+        [InlineData("sample_down.PLT", 1, true)]       // 不选曲线与表格：只有一页，不会无休止地出页
+        public void PrintedPageCount(string name, int pages, bool empty)
         {
             WELNERIAFrmReportLayout form = Layout(name);
             MainFormTests.Field<ComboBox>(form, "cbRows").Text = "20";
+            if (empty)
+                foreach (string box in new[] { "cbPCurveQs", "cbPCurveslgQ", "cbPCurveslgt", "cbPCurveMerge", "cbPTableSummary", "cbPTableDetail" })
+                    MainFormTests.Field<CheckBox>(form, box).Checked = false;
             Timer timer = new Timer { Interval = 1000 };
             timer.Tick += (s, e) => { timer.Stop(); foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); };
             timer.Start();
