@@ -868,8 +868,9 @@ namespace SelvaDex
         {
             if (_controller == null) return;
             _ecoData = null;
-            welneriaCurveEcoQs.Visible = _controller.Data.GetTestType() == ETestType.BALANCE_AXIS;
-            if (!welneriaCurveEcoQs.Visible) return;
+            bool balance = _controller.Data.GetTestType() == ETestType.BALANCE_AXIS;
+            welneriaCurveEcoQs.Visible = balance;
+            if (!balance) return;
             welneriaCurveQs.UpdateCurveList();
             // 与导出等效曲线（CPLTData.ExportEmfPound）相同：换算数据按自平衡试验绘制
             _ecoData = _controller.EquConv();
@@ -927,19 +928,17 @@ namespace SelvaDex
         private void changeAxis(bool load, bool add)
         {
             if (_controller == null) return;
-            if (tabCurves.SelectedTab == tabPageEcoQs && _ecoData != null)
+            bool eco = tabCurves.SelectedTab == tabPageEcoQs && _ecoData != null;
+            CPLTData data = eco ? _ecoData : _controller.Data;
+            if (load)
+                data.UpdateMaxControlLoad(add);
+            else
+                data.UpdateMaxOffset(add);
+            if (eco)
             {
-                if (load)
-                    _ecoData.UpdateMaxControlLoad(add);
-                else
-                    _ecoData.UpdateMaxOffset(add);
                 welneriaCurveEcoQs.Refresh();
                 return;
             }
-            if (load)
-                _controller.UpdateMaxControlLoad(add);
-            else
-                _controller.UpdateMaxOffset(add);
             welneriaCurveQs.Refresh();
             welneriaCurvelgQ.Refresh();
             welneriaCurvelgt.Refresh();
