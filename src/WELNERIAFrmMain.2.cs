@@ -355,7 +355,7 @@ namespace SelvaDex
             this.dgvSummary.Name = "dgvSummary";
             this.dgvSummary.RowHeadersVisible = false;
             this.dgvSummary.RowTemplate.Height = 23;
-            this.dgvSummary.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDetail_CellClick);
+            this.dgvSummary.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDetail_CellClick);
             this.dgvSummary.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSummary_CellEndEdit);
             // 
             // Column1

@@ -141,13 +141,18 @@ namespace SelvaDex.Tests
             Field<ToolStripMenuItem>(form, "menuIInsGrade").PerformClick();
             Assert.Equal(37, detail.Rows.Count);
 
-            // 隐藏零分钟记录后，点汇总表第 3 行（1200 kN）的任一格：明细表选中该级第一条显示的记录
+            // 隐藏零分钟记录后，点汇总表第 3 行（1200 kN）的格子只选中它以便编辑；点其内容时明细表选中该级第一条显示的记录
             CPLTController controller = Field<CPLTController>(form, "_controller");
             controller.SetSamplingInterval(new[] { 0, 5, 10, 15, 15, 15, 30, 30 }, new[] { 0, 15, 15, 30 });
             controller.SystemConfig.SysShowTheZeroHourData = false;
             Call(form, "refreshAll", true);
+            TabControl tables = Field<TabControl>(form, "tabDataTables");
+            tables.SelectedIndex = 0;
+            TabPage summaryPage = tables.SelectedTab;
             Call(Field<DataGridView>(form, "dgvSummary"), "OnCellClick", new DataGridViewCellEventArgs(1, 2));
-            Assert.Same(Field<TabPage>(form, "tabPageDetail"), Field<TabControl>(form, "tabDataTables").SelectedTab);
+            Assert.Same(summaryPage, tables.SelectedTab);
+            Call(Field<DataGridView>(form, "dgvSummary"), "OnCellContentClick", new DataGridViewCellEventArgs(1, 2));
+            Assert.Same(Field<TabPage>(form, "tabPageDetail"), tables.SelectedTab);
             Assert.Equal(5, detail.CurrentCell.RowIndex);
             Assert.Equal("1200", detail[0, 5].Value);
             form.Close();
