@@ -149,9 +149,10 @@ namespace SelvaDex.Tests
             TabControl tables = Field<TabControl>(form, "tabDataTables");
             tables.SelectedIndex = 0;
             TabPage summaryPage = tables.SelectedTab;
-            Call(Field<DataGridView>(form, "dgvSummary"), "OnCellClick", new DataGridViewCellEventArgs(1, 2));
+            DataGridView summary = Field<DataGridView>(form, "dgvSummary");
+            Call(summary, "OnCellClick", new DataGridViewCellEventArgs(1, 2));
             Assert.Same(summaryPage, tables.SelectedTab);
-            Call(Field<DataGridView>(form, "dgvSummary"), "OnCellContentClick", new DataGridViewCellEventArgs(1, 2));
+            Call(summary, "OnCellContentClick", new DataGridViewCellEventArgs(1, 2));
             Assert.Same(Field<TabPage>(form, "tabPageDetail"), tables.SelectedTab);
             Assert.Equal(5, detail.CurrentCell.RowIndex);
             Assert.Equal("1200", detail[0, 5].Value);

@@ -59,35 +59,18 @@ namespace SelvaDex.Tests
         }
 
         [Theory]
-        [InlineData("sample_down.PLT", "最大沉降量：8.37mm", "2404")]
-        [InlineData("sample_balance.PLT", "下段最大位移：10.18mm", "3012")]
-        public void Word1(string name, string summary, string detail)
+        [InlineData(1, "sample_down.PLT", "最大沉降量：8.37mm", "2404")]
+        [InlineData(1, "sample_balance.PLT", "下段最大位移：10.18mm", "3012")]
+        [InlineData(2, "sample_down.PLT", "最大沉降量：8.37mm", "2404")]
+        [InlineData(2, "sample_balance.PLT", "下段最大位移：10.18mm", "3012")]
+        [InlineData(3, "sample_down.PLT", "最大沉降量：8.37mm", "2404")]
+        [InlineData(3, "sample_balance.PLT", "下段最大位移：10.18mm", "3012")]
+        public void Word(int format, string name, string summary, string detail)
         {
             CPLTReport report = Report(name);
             string file = Temp(".docx");
-            report.ExportToWord1_DOCX(file);
-            AssertDocument(report, file, summary, detail);
-        }
-
-        [Theory]
-        [InlineData("sample_down.PLT", "最大沉降量：8.37mm", "2404")]
-        [InlineData("sample_balance.PLT", "下段最大位移：10.18mm", "3012")]
-        public void Word2(string name, string summary, string detail)
-        {
-            CPLTReport report = Report(name);
-            string file = Temp(".docx");
-            report.ExportToWord2_DOCX(file);
-            AssertDocument(report, file, summary, detail);
-        }
-
-        [Theory]
-        [InlineData("sample_down.PLT", "最大沉降量：8.37mm", "2404")]
-        [InlineData("sample_balance.PLT", "下段最大位移：10.18mm", "3012")]
-        public void Word3(string name, string summary, string detail)
-        {
-            CPLTReport report = Report(name);
-            string file = Temp(".docx");
-            report.ExportToWord3_DOCX(file);
+            Action<string>[] exports = { report.ExportToWord1_DOCX, report.ExportToWord2_DOCX, report.ExportToWord3_DOCX };
+            exports[format - 1](file);
             AssertDocument(report, file, summary, detail);
         }
 
