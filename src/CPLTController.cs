@@ -223,6 +223,7 @@ namespace SelvaDex {
             lstCPLTControllerInstance.Add(this);
             NorriRa.WriteLine("CPLTController(CPLTController ctrl) lstCPLTControllerInstance.Count={0}", lstCPLTControllerInstance.Count);
             Data = CPLTData.Clone(ctrl.Data);
+            _undoRedo = new CPLTUndoRedo();
 
             SystemConfig = new CPLTSystemConfig();
             EquConvParam = new CPLTEquConvParam();
