@@ -19,7 +19,7 @@ namespace SelvaDex
         /// <param name="doc"></param>
         private void getLogger(System.Xml.XmlDocument doc)//测试日志
         {
-            System.Xml.XmlNodeList nodes = doc.SelectSingleNode("SLTFile/Log").ChildNodes;
+            System.Xml.XmlNodeList nodes = doc.SelectSingleNode("SLTFile/Log")?.ChildNodes;
              if (nodes == null)
                  return;           
              Logger.Clear();
@@ -106,7 +106,7 @@ namespace SelvaDex
                     case "TestTime":
                         string csTestTime = xe.GetAttribute("value");
                         DateTime dcTime = DateTime.Now;
-                        DateTime.TryParse(csTestTime, out dcTime);
+                        if (!DateTime.TryParse(csTestTime, out dcTime)) dcTime = DateTime.Now;
                         OrgTestInfo.TestTime = dcTime.ToString("yyyy-MM-dd HH:mm:ss");
                         break;
                     case "PanelType":
@@ -225,6 +225,7 @@ namespace SelvaDex
                        OrgTestInfo.sensorPressureType = Convert.ToUInt32(xe.GetAttribute("value"));
                        break;
                     case "sensorForce":                  
+                        OrgTestInfo.sensorForceInfoStrs.Clear();
                         string sensorForceStr = xe.GetAttribute("value").Trim();
                         if (sensorForceStr != null && sensorForceStr != "")
                         {

@@ -834,6 +834,7 @@ namespace SelvaDex
                         CurTestInfo.sensorPressureType = UInt32.Parse(xe.GetAttribute("value"));
                         break;
                     case "sensorForce":
+                        CurTestInfo.sensorForceInfoStrs.Clear();
                         string sensorF = xe.GetAttribute("value").Trim();
                         if (sensorF != null && sensorF != String.Empty)
                         {
