@@ -504,6 +504,7 @@ namespace SelvaDex
                             }
                         }
                     }
+                    formatTemp.Dispose();
                 } else if (curveType == ECurveType.EcoQs_CURVE) {
                     lShowIndex = testType == ETestType.UP_AXIS ? 1 : 2;
                     lShowIndex = 2;
