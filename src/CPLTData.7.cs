@@ -53,7 +53,7 @@ namespace SelvaDex
                             }
                         }
                     }
-                    else if (right.Phase == 1 && left.Phase == 0)
+                    else if (right.Phase == 1 && left.Phase == 0 && i > 0)
                     {
                         index2 = i;
                     }
@@ -164,9 +164,9 @@ namespace SelvaDex
                         {
                             if (leftOffsetGap * rightOffsetGap <= 0)
                             {
-                                markPoint.UpMarkPoint.Load = ((markPoint.UpMarkPoint.Offset - left.Offset) / offsetGap) * controlGap + left.ControlLoad;
-                                var markX = ((markPoint.UpMarkPoint.Offset - left.Offset) / offsetGap) * deltaX + left.X;
-                                var markY = ((markPoint.UpMarkPoint.Offset - left.Offset) / offsetGap) * deltaY + left.Y;
+                                markPoint.UpMarkPoint.Load = offsetGap != 0 ? ((markPoint.UpMarkPoint.Offset - left.Offset) / offsetGap) * controlGap + left.ControlLoad : left.ControlLoad;
+                                var markX = offsetGap != 0 ? ((markPoint.UpMarkPoint.Offset - left.Offset) / offsetGap) * deltaX + left.X : left.X;
+                                var markY = offsetGap != 0 ? ((markPoint.UpMarkPoint.Offset - left.Offset) / offsetGap) * deltaY + left.Y : left.Y;
                                 markPoint.UpMarkPoint.Point = new PointF(markX, markY);
                                 return;
                             }
@@ -207,9 +207,9 @@ namespace SelvaDex
                         {
                             if (leftOffsetGap * rightOffsetGap <= 0)
                             {
-                                markPoint.DownMarkPoint.Load = ((markPoint.DownMarkPoint.Offset - left.Offset) / offsetGap) * controlGap + left.ControlLoad;
-                                var markX = ((markPoint.DownMarkPoint.Offset - left.Offset) / offsetGap) * deltaX + left.X;
-                                var markY = ((markPoint.DownMarkPoint.Offset - left.Offset) / offsetGap) * deltaY + left.Y;
+                                markPoint.DownMarkPoint.Load = offsetGap != 0 ? ((markPoint.DownMarkPoint.Offset - left.Offset) / offsetGap) * controlGap + left.ControlLoad : left.ControlLoad;
+                                var markX = offsetGap != 0 ? ((markPoint.DownMarkPoint.Offset - left.Offset) / offsetGap) * deltaX + left.X : left.X;
+                                var markY = offsetGap != 0 ? ((markPoint.DownMarkPoint.Offset - left.Offset) / offsetGap) * deltaY + left.Y : left.Y;
                                 markPoint.DownMarkPoint.Point = new PointF(markX, markY);
                                 return;
                             }
