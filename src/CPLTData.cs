@@ -590,8 +590,9 @@ namespace SelvaDex
 
                     case "TestTime":
                         string temp = xe.GetAttribute("value");
-                        DateTime testTime = DateTime.Now;
-                        DateTime.TryParse(temp, out testTime);
+                        DateTime testTime;
+                        if (!DateTime.TryParse(temp, out testTime))
+                            testTime = DateTime.Now;
                         CurTestInfo.TestTime = testTime.ToString("yyyy-MM-dd HH:mm:ss");
                         break;
 
