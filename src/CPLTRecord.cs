@@ -71,6 +71,7 @@ namespace SelvaDex
         {
             this.Phase = copy.Phase;
             this.Grade = copy.Grade;
+            this.Circle = copy.Circle;
             this.Interval = copy.Interval;
             this.Time = copy.Time;
             this.ControlLoad = copy.ControlLoad;
@@ -93,6 +94,14 @@ namespace SelvaDex
             this.DownTotalAverage = copy.DownTotalAverage;
             this.UpTotalAverage = copy.UpTotalAverage;
             this.MonitorTotalAverage = copy.MonitorTotalAverage;
+            this.GradeTime = copy.GradeTime;
+            this.TotalTime = copy.TotalTime;
+            this.DownSingleAverage = copy.DownSingleAverage;
+            this.DownGradeAverage = copy.DownGradeAverage;
+            this.UpSingleAverage = copy.UpSingleAverage;
+            this.UpGradeAverage = copy.UpGradeAverage;
+            this.MonitorSingleAverage = copy.MonitorSingleAverage;
+            this.MonitorGradeAverage = copy.MonitorGradeAverage;
         }
 
         public CPLTRecord()
