@@ -343,12 +343,13 @@ namespace SelvaDex
                 par.Font(ttfFamily);
                 par.FontSize(SignatureTop.FontSize);
                 par.Alignment = Alignment.left;
-                if (i < totalpage - 1)
+                if (index < total)
                 {
                     insertBreak(document, filename);
                     Paragraph paragraph_addnew_1 = document.InsertParagraph();
                     paragraph_addnew_1.Append("");
                 }
+                ttfFamily.Dispose();
             }
         }
     }
