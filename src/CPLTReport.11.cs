@@ -26,7 +26,7 @@ namespace SelvaDex
             List<CPLTRecord> curSampleData = this.Controller.Data.GetCurSampleData(this.Controller.SystemConfig.SysShowTheZeroHourData);
 
             int count = curSampleData.Count;
-            int num4 = (count / this.RowsOfPage) + 1;
+            int num4 = (count + this.RowsOfPage - 1) / this.RowsOfPage;
             int offsetNum = curTestInfo.OffsetNum;
             int monitorOffsetNum = curTestInfo.MonitorOffsetNum;
             int index = 0;
@@ -37,7 +37,7 @@ namespace SelvaDex
                 int rowIndex = this.RowsOfPage;
                 if (num7 == (num4 - 1))
                 {
-                    rowIndex = count % this.RowsOfPage;
+                    rowIndex = count - ((num4 - 1) * this.RowsOfPage);
                 }
                 if (rowIndex == 0)
                 {
