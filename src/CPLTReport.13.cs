@@ -610,6 +610,9 @@ namespace SelvaDex
                 graph.DrawRectangle(borderPen, rect.X, rect.Y, rect.Width, rect.Height);
                 graph.DrawString(string.Format(SelvaDex.Properties.Resources.Content39, prebackRate), titleFont, Brushes.Black, rect, textFormat);
             }
+            titleFont.Dispose();
+            borderPen.Dispose();
+            textFormat.Dispose();
         }
     }
 }

@@ -270,6 +270,9 @@ namespace SelvaDex
                     }
                 }
             }
+            aFont.Dispose();
+            aPen.Dispose();
+            aFormat.Dispose();
         }
 
         private void printTableDetail_Down_rotate(ref Graphics graph)
@@ -586,6 +589,9 @@ namespace SelvaDex
                     }
                 }
             }
+            aFont.Dispose();
+            aPen.Dispose();
+            aFormat.Dispose();
         }
 
     }

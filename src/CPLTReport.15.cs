@@ -596,6 +596,9 @@ namespace SelvaDex
                 graph.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
                 graph.DrawString(string.Format(Resources.Content39, height2), font, Brushes.Black, rect, sf);
             }
+            font.Dispose();
+            p.Dispose();
+            sf.Dispose();
         }
     }
 }

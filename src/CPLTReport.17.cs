@@ -170,7 +170,9 @@ namespace SelvaDex
                 rec.X -= rec.Width;
                 rec.Y += rec.Height;
             }
-
+            font.Dispose();
+            pen.Dispose();
+            format.Dispose();
         }
 
         private void calCurveList()
