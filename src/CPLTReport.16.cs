@@ -313,6 +313,9 @@ namespace SelvaDex
             }
             #endregion
             #endregion
+            fontToPrint.Dispose();
+            strFormatToPrint.Dispose();
+            blackPen_001.Dispose();
         }
 
         private void printTableDetail_Balance_rotate(ref System.Drawing.Graphics graph)
@@ -674,6 +677,9 @@ namespace SelvaDex
             }
             #endregion
             #endregion
+            fontToPrint.Dispose();
+            strFormatToPrint.Dispose();
+            blackPen_001.Dispose();
         }
     }
 }
