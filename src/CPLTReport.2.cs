@@ -324,6 +324,7 @@ namespace SelvaDex
                 table.Rows[rowCount - 1].MergeCells(2, 3); table.Rows[rowCount - 1].Cells[2].RemoveParagraphAt(1);
                 table.Rows[rowCount - 1].MergeCells(0, 1); table.Rows[rowCount - 1].Cells[0].RemoveParagraphAt(1);
             }
+            fontFamily.Dispose();
         }
     }
 }
