@@ -463,7 +463,7 @@ namespace SelvaDex
                     }
                 }
 
-                if (k < totalTables - 1)
+                if (dataIdx < totalRows)
                 {
                     insertBreak(document, filename);
                 }
