@@ -283,14 +283,14 @@ namespace SelvaDex
 
                 //第2行
                 //测力传感器
-                if (Controller.Data.CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
+                if (pressureForceSensorNum > 0 && Controller.Data.CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
                 {
                     pressureSensorText = string.Format(Properties.Resources.Content44, "MPa");
                     pModelText = table1.Rows[tipRows].Cells[3].Paragraphs[0].Append(pressureSensorText);
                     pModelText.Font(fp);
                     pModelText.FontSize(this.SignatureTop.FontSize);
                     pModelText.Alignment = Alignment.center;
-                }else if (Controller.Data.CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
+                }else if (pressureForceSensorNum > 0 && Controller.Data.CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
                 {
                     pressureSensorText = string.Format(Properties.Resources.Content169);
                     pModelText = table1.Rows[tipRows].Cells[3].Paragraphs[0].Append(pressureSensorText);
