@@ -289,11 +289,14 @@ namespace SelvaDex
                 myParagraph.Font(fTNR);
                 myParagraph.FontSize(SignatureTop.FontSize);
                 myParagraph.Alignment = Novacode.Alignment.center;
-                myParagraph = newTable.Rows[Index].Cells[j + isOffseDown].Paragraphs[0];
-                myParagraph.Append(Resources.Content45);
-                myParagraph.Font(fTNR);
-                myParagraph.FontSize(SignatureTop.FontSize);
-                myParagraph.Alignment = Novacode.Alignment.center;
+                if (isOffseUp > 0)
+                {
+                    myParagraph = newTable.Rows[Index].Cells[j + isOffseDown].Paragraphs[0];
+                    myParagraph.Append(Resources.Content45);
+                    myParagraph.Font(fTNR);
+                    myParagraph.FontSize(SignatureTop.FontSize);
+                    myParagraph.Alignment = Novacode.Alignment.center;
+                }
 
                 for (int k = 0; k < isOffseDown + isOffseUp; k++)
                 {
