@@ -690,7 +690,7 @@ namespace SelvaDex
                     }
                 }
 
-                if (i < times - 1)
+                if (i < times - 1 && recordOffSetIndex < totalCount)
                 {
                     insertBreak(document, filename);
                 }
