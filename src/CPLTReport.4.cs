@@ -564,6 +564,8 @@ namespace SelvaDex
                     setPageMargin(tempPageDocument); //设置版面边距 此行代码需要放到InsertSection之后，否则问题1541
                     document.InsertDocument(tempPageDocument, true);
                 }
+                tempPageDocument.Dispose();
+                tempMemStream.Dispose();
             }
         }
 

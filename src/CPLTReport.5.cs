@@ -625,6 +625,8 @@ namespace SelvaDex
                     setPageMargin(tempDocument);
                     document.InsertDocument(tempDocument, true);
                 }
+                tempDocument.Dispose();
+                stream.Dispose();
             }
         }
     }

@@ -685,6 +685,8 @@ namespace SelvaDex
                     setPageMargin(myDoc);
                     document.InsertDocument(myDoc);
                 }
+                myDoc.Dispose();
+                ms.Dispose();
             }
         }
     }

@@ -530,6 +530,8 @@ namespace SelvaDex
                     setPageMargin(doc);
                     document.InsertDocument(doc);
                 }
+                doc.Dispose();
+                mem.Dispose();
             }//End For p
         }//End:insertTableDetail_Balance_DOCX2
     }//End:Class CPLTReport

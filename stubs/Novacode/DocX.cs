@@ -82,7 +82,7 @@ namespace Novacode
         }
     }
 
-    public class DocX
+    public class DocX : IDisposable
     {
         readonly MemoryStream buffer = new MemoryStream();
         readonly string path;
@@ -278,6 +278,12 @@ namespace Novacode
                 stream.SetLength(0);
                 package.Clone(stream).Dispose();
             }
+        }
+
+        public void Dispose()
+        {
+            package.Dispose();
+            buffer.Dispose();
         }
     }
 }
