@@ -221,7 +221,8 @@ namespace SelvaDex
             Boolean success = true;
             try
             {
-                DocX document = DocX.Create(filename, DocumentTypes.Document);
+                using (DocX document = DocX.Create(filename, DocumentTypes.Document))
+                {
 
                 calCurveList();
 
@@ -278,7 +279,7 @@ namespace SelvaDex
                 }
 
                 document.Save();
-
+                }
             }
             catch(Exception ex)
             {

@@ -470,6 +470,8 @@ namespace SelvaDex
                     setPageMargin(pageDocument);
                     document.InsertDocument(pageDocument, true);
                 }
+                pageDocument.Dispose();
+                mem.Dispose();
             }
         }
 
@@ -478,7 +480,8 @@ namespace SelvaDex
             bool success = true;
             try
             {
-                DocX document = DocX.Create(filename, DocumentTypes.Document);
+                using (DocX document = DocX.Create(filename, DocumentTypes.Document))
+                {
                 this.calCurveList();
                 insertHeaderFooter(document);
 
@@ -520,6 +523,7 @@ namespace SelvaDex
                 }
 
                 document.Save();
+                }
             }
             catch(Exception ex)
             {

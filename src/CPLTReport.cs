@@ -19,7 +19,8 @@ namespace SelvaDex
             try
             {
                 // 创建空文档对象
-                DocX document = DocX.Create(filename);
+                using (DocX document = DocX.Create(filename))
+                {
 
                 //计算需要导出的曲线列表
                 calCurveList();
@@ -120,7 +121,7 @@ namespace SelvaDex
 
                 
                 document.Save();
-                
+                }
 
 
             }
