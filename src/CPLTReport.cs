@@ -558,6 +558,7 @@ namespace SelvaDex
                     }
                     else
                     {
+                        nAddRow = 3;
                         t.Rows[nIndex].Height = 1.6f * nAddRow * perHeight;
                         insertTableData__Down_DOCX(t.Rows[nIndex].Cells[0], surplusWidth);
                     }
