@@ -255,7 +255,7 @@ namespace SelvaDex
             #region 表内容
 
             int rows = index + 2;
-            int col1 = 0;
+            int col1 = rows - 1;
             for (int i = 0; i < listRecords.Count; i++)
             {
                 col1 = rows + i;
