@@ -165,6 +165,7 @@ namespace SelvaDex
                 easy.SetOpt(CURLoption.CURLOPT_INFILESIZE, fs.Length);
 
                 string strRetJson = "";
+                this.ReturnJson = null;
 
                 // Execute it all
                 CURLcode retValue = easy.Perform();
@@ -204,6 +205,10 @@ namespace SelvaDex
                 // Must be set before Perform, because OnWriteDataDownload reads it for every
                 // chunk.
                 _savePath = savePath;//保存路径
+                if (File.Exists(savePath))
+                {
+                    File.Delete(savePath);
+                }
                 Curl.GlobalInit((int)CURLinitFlag.CURL_GLOBAL_ALL);
                 Easy easy = new Easy();
 
@@ -222,6 +227,7 @@ namespace SelvaDex
                 Slist slist = new Slist();
                 slist.Append("Accept-Encoding:gzip");
                 easy.SetOpt(CURLoption.CURLOPT_HTTPHEADER, slist);
+                easy.SetOpt(CURLoption.CURLOPT_ENCODING, "gzip");
 
                 Easy.ProgressFunction pf = new Easy.ProgressFunction(OnProgress);
                 easy.SetOpt(CURLoption.CURLOPT_PROGRESSFUNCTION, pf);

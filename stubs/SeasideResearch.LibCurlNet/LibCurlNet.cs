@@ -26,7 +26,7 @@ namespace SeasideResearch.LibCurlNet
     public enum CURLoption
     {
         CURLOPT_INFILESIZE = 14, CURLOPT_VERBOSE = 41, CURLOPT_UPLOAD = 46, CURLOPT_POST = 47, CURLOPT_FILETIME = 69,
-        CURLOPT_CONNECTTIMEOUT = 78, CURLOPT_URL = 10002, CURLOPT_READDATA = 10009, CURLOPT_HTTPHEADER = 10023,
+        CURLOPT_CONNECTTIMEOUT = 78, CURLOPT_URL = 10002, CURLOPT_READDATA = 10009, CURLOPT_HTTPHEADER = 10023, CURLOPT_ENCODING = 10102,
         CURLOPT_WRITEFUNCTION = 20011, CURLOPT_READFUNCTION = 20012, CURLOPT_PROGRESSFUNCTION = 20056,
         CURLOPT_DEBUGFUNCTION = 20094
     }
@@ -102,6 +102,8 @@ namespace SeasideResearch.LibCurlNet
                 else if (name.Equals("Accept", StringComparison.OrdinalIgnoreCase)) req.Accept = value;
                 else req.Headers[name] = value;
             }
+            if (_opts.ContainsKey(CURLoption.CURLOPT_ENCODING)) // libcurl asks for and decodes these encodings
+                req.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             Debug(CURLINFOTYPE.CURLINFO_HEADER_OUT, req.Method + " " + req.RequestUri);
             HttpWebResponse resp = null;
             try
