@@ -110,7 +110,7 @@ namespace SelvaDex
         }
         /// <summary>
         /// Returns, in hex, the IntPtr that GCHandle.ToIntPtr gives for a new weak-tracking handle
-        /// on o, and a new handle is allocated on every call. If the allocation fails, the
+        /// on o; the handle is freed again before returning. If the allocation fails, the
         /// exception message is returned instead.
         /// </summary>
         public static string GetMemoryAddress(object o)
@@ -119,6 +119,7 @@ namespace SelvaDex
             {
                 System.Runtime.InteropServices.GCHandle h = System.Runtime.InteropServices.GCHandle.Alloc(o, System.Runtime.InteropServices.GCHandleType.WeakTrackResurrection);
                 IntPtr addr = System.Runtime.InteropServices.GCHandle.ToIntPtr(h);
+                h.Free();
                 return "0x" + addr.ToString("X");
             }
             catch (Exception ex)
