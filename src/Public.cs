@@ -26,7 +26,7 @@ namespace SelvaDex
             for (int i = 0; i < ver1Array.Length; i++)
             {
                Int32 iSoft=  Convert.ToInt32(ver1Array[i]); 
-               Int32 iNew = Convert.ToInt32(ver2Array[i]); 
+               Int32 iNew = i < ver2Array.Length ? Convert.ToInt32(ver2Array[i]) : 0; 
                if (iSoft > iNew)
                 {
                     return true;
@@ -458,13 +458,16 @@ namespace SelvaDex
 
         public static void DownloadFile(String URL, String filename)
         {
+            HttpWebResponse myrp = null;
+            Stream st = null;
+            Stream so = null;
             try
             {
                 HttpWebRequest Myrq = (HttpWebRequest)WebRequest.Create(URL);
-                HttpWebResponse myrp = (HttpWebResponse)Myrq.GetResponse();
+                myrp = (HttpWebResponse)Myrq.GetResponse();
                 long totalBytes = myrp.ContentLength;
-                Stream st = myrp.GetResponseStream();
-                Stream so = new FileStream(filename, FileMode.Create);
+                st = myrp.GetResponseStream();
+                so = new FileStream(filename, FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
                 int osize = st.Read(by, 0, (int)by.Length);
@@ -486,15 +489,24 @@ namespace SelvaDex
             {
                 onDownloadFileEven(DownloadFileState.ERROR, ex.Message);
             }
+            finally
+            {
+                if (so != null) so.Close();
+                if (st != null) st.Close();
+                if (myrp != null) myrp.Close();
+            }
             
         }
         public static void DownloadFile(String URL, String filename, ProgressBar prog, Label label1)
         {
             float percent = 0;
+            HttpWebResponse myrp = null;
+            Stream st = null;
+            Stream so = null;
             try
             {
                 HttpWebRequest Myrq = (HttpWebRequest)WebRequest.Create(URL);
-                HttpWebResponse myrp = (HttpWebResponse)Myrq.GetResponse();
+                myrp = (HttpWebResponse)Myrq.GetResponse();
                 long totalBytes = myrp.ContentLength;
                 if (totalBytes == -1)
                 {
@@ -504,8 +516,8 @@ namespace SelvaDex
                 {
                     prog.Maximum = (int)totalBytes;
                 }
-                Stream st = myrp.GetResponseStream();
-                Stream so = new FileStream(filename, FileMode.Create);
+                st = myrp.GetResponseStream();
+                so = new FileStream(filename, FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
                 int osize = st.Read(by, 0, (int)by.Length);
@@ -530,8 +542,15 @@ namespace SelvaDex
                 so.Close();
                 st.Close();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                onDownloadFileEven(DownloadFileState.ERROR, ex.Message);
+            }
+            finally
+            {
+                if (so != null) so.Close();
+                if (st != null) st.Close();
+                if (myrp != null) myrp.Close();
             }
             
 
