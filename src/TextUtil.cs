@@ -14,7 +14,7 @@ namespace SelvaDex
         {
             if (NorriRa.inDebugMode)
             {
-                string bufInfo = System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss ") + message + "\r\n";
+                string bufInfo = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + message + "\r\n";
                 AppendText(logFilePath, bufInfo);
             }
         }
