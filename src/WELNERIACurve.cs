@@ -195,13 +195,16 @@ namespace SelvaDex
         }
 
         /// <summary>
-        /// Creates a new components container and a new context menu holding the same four items,
-        /// then reapplies the localized resources for the menu, its items and the control itself
-        /// through ComponentResourceManager, so their texts follow the current UI culture. Only the
-        /// controller overload of Initialzie calls it.
+        /// Releases the old components container and context menu, then creates a new container and
+        /// a new context menu holding the same four items, then reapplies the localized resources
+        /// for the menu, its items and the control itself through ComponentResourceManager, so
+        /// their texts follow the current UI culture. Only the controller overload of Initialzie
+        /// calls it.
         /// </summary>
         public void ApplyResources()
         {
+            this.contextMenuStrip.Items.Clear();
+            this.components.Dispose();
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WELNERIACurve));
             //
@@ -280,7 +283,7 @@ namespace SelvaDex
         /// Prepares the control for a curve built from separate data: the drawing controller is a
         /// new CPLTController over data, while ctrl is kept as _rawController and receives the
         /// EcoQs marker edits and table row selections. Unlike the other overload it does not call
-        /// ApplyResources and it leaves _markPointList as it was.
+        /// ApplyResources.
         /// </summary>
         public void Initialzie(CPLTData data, CPLTController ctrl, ECurveType type, bool onlyshow = false, bool equel = false)
         {
@@ -310,6 +313,11 @@ namespace SelvaDex
                 {
                     _EcomarkPointList.Add(_rawController.Data.CurTestInfo.EcoMarkPointList[i]);
                 }
+            }
+            _markPointList = new List<CPLTMarkPoint>();
+            for (int i = 0; i < _controller.Data.CurTestInfo.MarkPointList.Count; i++)
+            {
+                _markPointList.Add(_controller.Data.CurTestInfo.MarkPointList[i]);
             }
             _revese = false;
             // Stored last; paint and paintCurvePixel read it for the alternate captions and x
@@ -1128,12 +1136,12 @@ namespace SelvaDex
 
         /// <summary>
         /// Smallest Y in one line, with every Y negated first when isReverse is true; the seed is
-        /// the first point's Y without negation. With negation, Y values 0, -40 and -80 become 0,
+        /// the first point's Y, negated the same way. With negation, Y values 0, -40 and -80 become 0,
         /// 40 and 80 and the result is 0.
         /// </summary>
         private float findYminFromPoints(List<CPLTDrawPoint> points, bool isReverse)
         {
-            float minY = points[0].Y;
+            float minY = points[0].Y * (isReverse == true ? -1 : 1);
             for (int j = 0; j < points.Count; j++)
             {
                 CPLTDrawPoint tmpPoint = points[j];
@@ -2526,6 +2534,7 @@ namespace SelvaDex
 
             int index = 0;
             int num = curveList.Count;
+            int step = 1;
             if (testType == ETestType.UP_AXIS)
             {
                 index = 1;
@@ -2534,6 +2543,14 @@ namespace SelvaDex
             else if (testType == ETestType.DOWN_AXIS || testType == ETestType.COMPOSITE_AXIS)
             {
                 index = 2;
+                if (curveType == ECurveType.slgQ_CURVE || curveType == ECurveType.slgt_CURVE)
+                {
+                    index = 1;
+                }
+                if (curveType == ECurveType.slgt_CURVE)
+                {
+                    step = 2;
+                }
             }
 
             // Each line's first point is skipped, except on slgt curves, where every point can be
@@ -2564,7 +2581,7 @@ namespace SelvaDex
             }
             else
             {
-                for (int i = index; i < num; i++)
+                for (int i = index; i < num; i += step)
                 {
                     for (int j = eachInitVal; j < curveList[i].Points.Count; j++)
                     {
@@ -2584,7 +2601,7 @@ namespace SelvaDex
         private void moveDrawPoint(List<CPLTDrawLine> curveList, CPLTWaveLayout layout, ETestType testType, ECurveType curveType, PointF downPoint, PointF curMousePos)
         {
             // Moves the first point within PointDiam of the press, counting the first point of
-            // each line and comparing without the _yAxisPosAdjust shift, to the cursor's height
+            // each line and comparing with the _yAxisPosAdjust shift, to the cursor's height
             // and adds the matching settlement change to its Offset. Paint rebuilds the list every
             // time, so the change lasts only for the current frame; picBoxCurve_MouseUp stores the
             // real edit. YRatio 7.5 and a move from y 90 to y 105 add 2.0.
@@ -2612,10 +2629,10 @@ namespace SelvaDex
                 {
                     CPLTDrawPoint curPoint = curveList[i].Points[j];
                     float detX = Math.Abs(curPoint.X - downPoint.X);
-                    float detY = Math.Abs(curPoint.Y - downPoint.Y);
+                    float detY = Math.Abs(curPoint.Y + _yAxisPosAdjust - downPoint.Y);
                     if (detX <= layout.PointDiam && detY <= layout.PointDiam)
                     {
-                        curPoint.Y = curMousePos.Y;
+                        curPoint.Y = curMousePos.Y - _yAxisPosAdjust;
                         curPoint.Offset += ((curMousePos.Y - downPoint.Y)) / layout.YRatio;
                         return;
                     }
