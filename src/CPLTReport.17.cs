@@ -279,9 +279,11 @@ namespace SelvaDex
             {
                 IFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new ReportLayoutBinder();
-                FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-                layout = formatter.Deserialize(fs) as CPLTReport;
-                fs.Close();
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                {
+                    layout = formatter.Deserialize(fs) as CPLTReport;
+                    fs.Close();
+                }
             }
             catch(System.Exception ex)
             {

@@ -61,9 +61,10 @@ namespace SelvaDex {
             try {
                 IFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new CSystemConfigBinder();
-                FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-                config = formatter.Deserialize(stream) as CPLTSystemConfig;
-                stream.Close();
+                using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read)) {
+                    config = formatter.Deserialize(stream) as CPLTSystemConfig;
+                    stream.Close();
+                }
             } catch (Exception e) {
                 config = new CPLTSystemConfig();
                 return false;
