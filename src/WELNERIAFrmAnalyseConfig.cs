@@ -99,7 +99,7 @@ namespace SelvaDex
         /// <returns></returns>
         private int getMaxOffsetSeq()
         {
-            // Starts from zero, so an empty sequence gives 0 and the first new entry gets 1;
+            // Starts from zero, so an empty sequence gives 0;
             // negative entries never raise the result.
             int count = 0;
             for (int i = 0; i < _data.CurTestInfo.OffsetDataSeq.Count; ++i)
@@ -179,7 +179,7 @@ namespace SelvaDex
                 if (!_ckbChns[iNew].Checked)
                 {
                     _data.CurTestInfo.OffsetDataSeq.RemoveAt(iOld);
-                    if (_cmbTypes[iNew].SelectedIndex == 0)
+                    if (iOld < _data.CurTestInfo.DownOffsetNum)
                     {
                         _data.CurTestInfo.DownOffsetNum -= 1;
                     }
@@ -228,9 +228,9 @@ namespace SelvaDex
                 {
                     if (_cmbTypes[iOld].SelectedIndex == 0)
                     {
-                        // A channel not yet in OffsetSensorIds gets a sequence number one above
-                        // the current maximum, and its id is appended to OffsetSensorIds.
-                        newOffsetSeq = getMaxOffsetSeq() + 1;
+                        // A channel not yet in OffsetSensorIds gets a sequence number equal to the
+                        // index its id takes when appended to OffsetSensorIds.
+                        newOffsetSeq = _data.CurTestInfo.OffsetSensorIds.Count;
                         _data.CurTestInfo.OffsetDataSeq.Insert(_data.CurTestInfo.DownOffsetNum, newOffsetSeq);
 
                         if(testInfo.TestId == 3)
@@ -244,7 +244,7 @@ namespace SelvaDex
                     else
                     {
 
-                        newOffsetSeq = getMaxOffsetSeq() + 1;
+                        newOffsetSeq = _data.CurTestInfo.OffsetSensorIds.Count;
                         _data.CurTestInfo.OffsetDataSeq.Insert(_data.CurTestInfo.OffsetNum, newOffsetSeq);
                         _data.CurTestInfo.UpOffsetNum += 1;
                         _data.CurTestInfo.OffsetNum += 1;
