@@ -376,7 +376,7 @@ namespace SelvaDex
 
             column = new DataGridViewTextBoxColumn();
             column.Name = "ColMoniOffsetTotal";
-            string formatMoniLoad = Resources.Content161;     //"分级荷载 (kN)"
+            string formatMoniLoad = Resources.Content61;     //"平均位移(mm)"
             if (_controller.Data.CurTestInfo.OffsetNum > 0)
             {
                 formatMoniLoad = string.Format(Resources.Content61, _controller.Data.CurTestInfo.UnitName);
@@ -487,6 +487,32 @@ namespace SelvaDex
             {
                 //使用已保存的内容
                 int count = recordsGrade.Count;
+                string savedDisplayFormat = "{0:" + _controller.SystemConfig.SysDisplayFormat + "}";
+                for (int i = SummaryDataSourceTable.Rows.Count; i < count; i++)
+                {
+                    CPLTRecord lastGradeRecord = recordsGrade[i][recordsGrade[i].Count - 1];
+                    DataRow newRow = SummaryDataSourceTable.NewRow();
+                    newRow[0] = i + 1;
+                    newRow[1] = string.Format("{0:F0}", lastGradeRecord.ControlLoad);   //分级荷载
+                    newRow[2] = lastGradeRecord.GradeTime; //历时
+                    newRow[3] = lastGradeRecord.TotalTime;
+                    if (nDownOffsetNum > 0)
+                    {
+                        newRow[4] = string.Format(savedDisplayFormat, lastGradeRecord.DownGradeAverage);
+                        newRow[5] = string.Format(savedDisplayFormat, lastGradeRecord.DownTotalAverage);
+                    }
+                    if (nUpOffsetNum > 0)
+                    {
+                        newRow[4] = string.Format(savedDisplayFormat, lastGradeRecord.UpGradeAverage);
+                        newRow[5] = string.Format(savedDisplayFormat, lastGradeRecord.UpTotalAverage);
+                    }
+                    if (nMonitorOffsetNum > 0)
+                    {
+                        newRow[4] = string.Format(savedDisplayFormat, lastGradeRecord.MonitorGradeAverage);
+                        newRow[5] = string.Format(savedDisplayFormat, lastGradeRecord.MonitorTotalAverage);
+                    }
+                    SummaryDataSourceTable.Rows.Add(newRow);
+                }
                 for (int i = 0; i < count; i++)
                 {
                     DataRow row = SummaryDataSourceTable.Rows[i];
@@ -534,17 +560,15 @@ namespace SelvaDex
             {
                 strTitle = "平均沉降";
             }
-            string strLog = string.Format ("汇总表中第{0}条记录中的\"{1}{2}\",由\"{3}\"修改为\"{4}\"",
-                e.RowIndex + 1, strColTitle, strTitle, row[e.ColumnIndex],
-                dgvSummary[e.ColumnIndex, e.RowIndex].Value.ToString());
-            NorriRa.WriteLine(strLog);
-            _controller.Data.AddLog(strLog);
-
-
             try
             {
                 float nSum = float.Parse(dgvSummary[e.ColumnIndex, e.RowIndex].Value.ToString()) -
                     float.Parse(row[e.ColumnIndex].ToString());
+                string strLog = string.Format ("汇总表中第{0}条记录中的\"{1}{2}\",由\"{3}\"修改为\"{4}\"",
+                    e.RowIndex + 1, strColTitle, strTitle, row[e.ColumnIndex],
+                    dgvSummary[e.ColumnIndex, e.RowIndex].Value.ToString());
+                NorriRa.WriteLine(strLog);
+                _controller.Data.AddLog(strLog);
                 row[e.ColumnIndex] = dgvSummary[e.ColumnIndex, e.RowIndex].Value.ToString();
 
                 if (e.ColumnIndex == 4)

@@ -156,6 +156,13 @@ namespace SelvaDex.Tests
             Assert.Same(Field<TabPage>(form, "tabPageDetail"), tables.SelectedTab);
             Assert.Equal(5, detail.CurrentCell.RowIndex);
             Assert.Equal("1200", detail[0, 5].Value);
+
+            // 改过的汇总表在之后加级时保留所改的值，并添上新的一级
+            summary[2, 1].Value = "61";
+            Call(form, "dgvSummary_CellEndEdit", summary, new DataGridViewCellEventArgs(2, 1));
+            Field<ToolStripMenuItem>(form, "menuIInsGradeAfter").PerformClick();
+            Assert.Equal(10, summary.Rows.Count);
+            Assert.Equal("61", summary[2, 1].Value);
             form.Close();
         }
 
