@@ -6,8 +6,8 @@
  * into the controls. Every action button first calls createReport. It copies the controls into
  * _report, rebuilds the report's header rows from the controller's test info and saves the layout.
  * The chosen output is then produced from that same object. An exception inside createReport is
- * shown in a message box and not rethrown, so the calling export still goes on with the report as
- * far as it was filled.
+ * shown in a message box and not rethrown, and the calling preview or export then stops without
+ * producing output.
  */
 using System;
 using System.Windows.Forms;
@@ -38,6 +38,10 @@ namespace SelvaDex
         /// unload flag.
         /// </summary>
         private CPLTController _controller = null;
+        /// <summary>
+        /// True only when the last createReport call filled and saved the whole layout.
+        /// </summary>
+        private bool _reportCreated = false;
      
         public WELNERIAFrmReportLayout(CPLTController ctrl)
         {
@@ -298,6 +302,7 @@ namespace SelvaDex
         private void createReport()
         {
             TextUtil.WriteLog("exportWord1.log", "WELNERIAFrmReportLayout.createReport()");
+            _reportCreated = false;
             // Any failed conversion or lookup jumps to the catch, skipping every later assignment,
             // the header rebuild and the save.
             try
@@ -367,6 +372,7 @@ namespace SelvaDex
                 // Reached only if every step above succeeded, so a failed conversion leaves the
                 // previously saved layout on disk.
                 CReportSerialize.SaveReportLayout(_report);
+                _reportCreated = true;
                 
             }
             catch (Exception ex)
@@ -383,6 +389,7 @@ namespace SelvaDex
             // The layout is saved before the report is shown, so preview and print always match
             // the saved settings; the print flag is passed on unchanged.
             createReport();
+            if (!_reportCreated) return;
             _report.PrintPreview(print);
         }
 
@@ -394,6 +401,7 @@ namespace SelvaDex
             TextUtil.WriteLog("exportWord1.log", "WELNERIAFrmReportLayout.ExportWord1()");
             // The layout is saved even if the user cancels the save dialog below.
             createReport();
+            if (!_reportCreated) return;
 
             //新版
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
@@ -414,6 +422,7 @@ namespace SelvaDex
         {
             //新版
             createReport();
+            if (!_reportCreated) return;
 
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
             dlgSaveFile.Filter = SelvaDex.Properties.Resources.Content143;
@@ -430,6 +439,7 @@ namespace SelvaDex
         public void ExportWord3()
         {
             createReport();
+            if (!_reportCreated) return;
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
             dlgSaveFile.Filter = SelvaDex.Properties.Resources.Content143;
             dlgSaveFile.FileName = _report.Titile.Text;
@@ -446,6 +456,7 @@ namespace SelvaDex
         public void ExportExcel()
         {
             createReport();
+            if (!_reportCreated) return;
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
             // Uses a separate filter resource from the Word exports; the file is written by the
             // report's NPOI-based Excel export.
