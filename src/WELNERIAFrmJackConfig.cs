@@ -1,5 +1,5 @@
 /*
- * Edits the jack factors k and b (pressure = (sample load * area - b) / k, CPLTData.3.cs). The
+ * Edits the jack factors k and b (pressure = (sample load * area - b) / k, CPLTData.Edit.cs). The
  * caller reads JackK and JackB after OK. Text that is not a number keeps the dialog open.
  */
 using System;
