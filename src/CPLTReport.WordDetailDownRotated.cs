@@ -561,7 +561,7 @@ namespace SelvaDex
                 if (page < pages)
                 {
                     document.InsertSection(); //动态创建（注意：开始一次没参数，分页后就需要在最后插入分页控制符）
-                    setPageMargin(tempPageDocument); //设置版面边距 此行代码需要放到InsertSection之后，否则问题1541
+                    setPageMargin(tempPageDocument); //设置版面边距 此行代码需要放到InsertSection之后
                     document.InsertDocument(tempPageDocument, true);
                 }
                 tempPageDocument.Dispose();
