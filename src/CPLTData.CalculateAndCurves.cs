@@ -541,7 +541,7 @@ namespace SelvaDex
 
             if (curveType == ECurveType.EcoQs_CURVE)
             {
-                CurTestInfo.TestId = 3;
+                CurTestInfo.TestId = (int)ETestId.BalanceLoad;
             }
 
             GetCurveNames(curveType, out _testType, out _desc, out _xName, out _yName);
@@ -624,7 +624,7 @@ namespace SelvaDex
 
             if (curveType == ECurveType.EcoQs_CURVE)
             {
-                CurTestInfo.TestId = 3;
+                CurTestInfo.TestId = (int)ETestId.BalanceLoad;
             }
 
             GetCurveNames(curveType, out _testType, out _desc, out _xName, out _yName);

@@ -31,11 +31,11 @@ namespace SelvaDex
             int ctrlLoadBeginIndex = 3;
             int pressureBeginIndex = 4;
             int ForceSensorCount = 0;
-            if(CurTestInfo.sensorPressureType != 2)
+            if(CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
             {
                 ForceSensorCount = 1;
             }
-            else if(CurTestInfo.sensorPressureType == 2)
+            else if(CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
             {
                 for(int i = 0;i < 8;i++)
                 {
@@ -140,7 +140,7 @@ namespace SelvaDex
             }
             else if (colIndex >= pressureBeginIndex && colIndex < pressureBeginIndex + ForceSensorCount)
             {
-                if (CurTestInfo.sensorPressureType != 2)
+                if (CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
                 {
                     oldVal = oldRecord.Pressure;
                     oldRecord.Pressure = val;
@@ -155,7 +155,7 @@ namespace SelvaDex
                     logStr = string.Format("{0}记录{1}的采样油压从{2:F2}改为{3:F2}", oldRecord.Time, rowIndex + 1, oldVal, val);
                 }
 
-                else if(CurTestInfo.sensorPressureType == 2)
+                else if(CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
                 {
                     int forceIndex = 0;
                     for(int i = 0;i < 8;i++)
@@ -212,11 +212,11 @@ namespace SelvaDex
             int ctrlLoadBeginIndex = 3;
             int pressureBeginIndex = 4;
             int ForceSensorCount = 0;
-            if(CurTestInfo.sensorPressureType != 2)
+            if(CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
             {
                 ForceSensorCount = 1;
             }
-            else if(CurTestInfo.sensorPressureType == 2)
+            else if(CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
             {
                 for(int i = 0;i < 8;i++)
                 {
@@ -305,12 +305,12 @@ namespace SelvaDex
             }
             else if (colIndex >= pressureBeginIndex && colIndex < pressureBeginIndex + ForceSensorCount)
             {
-                if (CurTestInfo.sensorPressureType != 2)
+                if (CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
                 {
 
                 }
 
-                else if(CurTestInfo.sensorPressureType == 2)
+                else if(CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
                 {
 
                 }

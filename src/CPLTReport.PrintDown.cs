@@ -54,12 +54,12 @@ namespace SelvaDex
                     {
                         // 明细打印中(仅仅压力类需要考虑横向打印)
                         // 不是压力类型
-                        if (Controller.Data.CurTestInfo.sensorPressureType != 2)
+                        if (Controller.Data.CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
                         {
                             printTableDetail_Balance(ref graph);
                         }
                         // 是压力类型
-                        else if (Controller.Data.CurTestInfo.sensorPressureType == 2)
+                        else if (Controller.Data.CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
                         {
                             // 且设置以高亮主机面板压力显示值打印报表
                             if (Controller.SystemConfig.SysDisplayPressure)
@@ -123,12 +123,12 @@ namespace SelvaDex
                 {
                     // 明细打印中(仅仅压力类需要考虑横向打印)
                     // 不是压力类型
-                    if (Controller.Data.CurTestInfo.sensorPressureType != 2)
+                    if (Controller.Data.CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
                     {
                         printTableDetail_Down(ref graph);
                     }
                     // 是压力类型
-                    else if (Controller.Data.CurTestInfo.sensorPressureType == 2)
+                    else if (Controller.Data.CurTestInfo.sensorPressureType == (uint)EPressureType.D501)
                     {
                         // 且设置以高亮主机面板压力显示值打印报表
                         if (Controller.SystemConfig.SysDisplayPressure)

@@ -35,7 +35,7 @@ namespace SelvaDex
             tmpDocument2.MarginRight = Margin.Right * CPITGlobal.Factor4;
 
             CPLTData data = Controller.EquConv();
-            data.CurTestInfo.TestId = 3;
+            data.CurTestInfo.TestId = (int)ETestId.BalanceLoad;
             CPLTTestInfo testInfo = data.CurTestInfo;
 
             List<List<CPLTRecord>> recordsGroup = data.GetRecordsByGrade(true);
@@ -240,7 +240,7 @@ namespace SelvaDex
                     {
                         Novacode.Paragraph p = document.InsertParagraph();
                         p.InsertPageBreakAfterSelf();
-                        if (Controller.Data.CurTestInfo.sensorPressureType != 2)
+                        if (Controller.Data.CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
                         {
                             insertTableDetail_Balance_DOCX2(document, filename);
                         }

@@ -148,7 +148,7 @@ namespace SelvaDex
             // TestId 3 needs at least two lower and two upper channels. Any other test must use a
             // single group with at least one channel; for example, two lower and one upper is
             // rejected because 2 × 1 is not zero.
-            if (testInfo.TestId == 3)
+            if (testInfo.TestId == (int)ETestId.BalanceLoad)
             {
                 if (iDCount < 2 || iUCount < 2)
                 {
@@ -233,7 +233,7 @@ namespace SelvaDex
                         newOffsetSeq = _data.CurTestInfo.OffsetSensorIds.Count;
                         _data.CurTestInfo.OffsetDataSeq.Insert(_data.CurTestInfo.DownOffsetNum, newOffsetSeq);
 
-                        if(testInfo.TestId == 3)
+                        if(testInfo.TestId == (int)ETestId.BalanceLoad)
                         {//线测时配置空数据
                             insertDownChnVoidData();
                         }
