@@ -310,7 +310,7 @@ namespace SelvaDex
             {
                 IFormatter formatter = new BinaryFormatter();
                 FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-                formatter.Serialize(fs, layout as CPLTReport);
+                formatter.Serialize(fs, layout);
                 fs.Close();
             }
             catch (System.Exception ex)

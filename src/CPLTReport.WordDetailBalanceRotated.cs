@@ -107,7 +107,7 @@ namespace SelvaDex
                 //设置表格的行高和对齐方式
                 for (int r = 0; r < tableRows; r++)
                 {
-                    newTable.Rows[r].Height = cellHeight; ;
+                    newTable.Rows[r].Height = cellHeight;
                     for (int c = 0; c < tableCols; c++)
                     {
                         newTable.Rows[r].Cells[c].VerticalAlignment = VerticalAlignment.Center;
@@ -319,7 +319,7 @@ namespace SelvaDex
                     for (int k = isOffseDown + isOffseUp; k < isOffseDownCount; k++)
                     {
                         int sensorIndex;
-                        sensorIndex = sensorIndex = int.Parse(ti.OffsetSensorIds[ti.OffsetDataSeq[k]]) + 1;
+                        sensorIndex = int.Parse(ti.OffsetSensorIds[ti.OffsetDataSeq[k]]) + 1;
                         myParagraph = newTable.Rows[Index + 1].Cells[j + k].Paragraphs[0];
                         myParagraph.Append(string.Format(Resources.Content47, sensorIndex));
                         myParagraph.Font(fTNR);

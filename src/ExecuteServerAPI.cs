@@ -38,7 +38,7 @@ namespace SelvaDex
         {
             Uri uri = new Uri(uriAddr);
             GC.Collect();
-            HttpWebRequest webRequest = WebRequest.Create(uri) as HttpWebRequest; ;
+            HttpWebRequest webRequest = WebRequest.Create(uri) as HttpWebRequest;
             webRequest.ServicePoint.ConnectionLimit = 65500;
             webRequest.Proxy = null;
             // With KeepAlive off the connection is closed after each call, so every command opens
@@ -82,7 +82,7 @@ namespace SelvaDex
         {
             Uri uri = new Uri(uriAddr);
             GC.Collect();
-            HttpWebRequest webRequest = WebRequest.Create(uri) as HttpWebRequest; ;
+            HttpWebRequest webRequest = WebRequest.Create(uri) as HttpWebRequest;
             webRequest.ServicePoint.ConnectionLimit = 65500;
             webRequest.Proxy = null;
             webRequest.KeepAlive = false;

@@ -470,7 +470,7 @@ namespace SelvaDex
                 so = new FileStream(filename, FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 onDownloadFileEven(DownloadFileState.START, totalBytes.ToString());
                 while (osize > 0)
                 {
@@ -478,7 +478,7 @@ namespace SelvaDex
                     Application.DoEvents();
                     so.Write(by, 0, osize);
                     onDownloadFileEven(DownloadFileState.DOWNLOADING, totalDownloadedByte.ToString());
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
                     Application.DoEvents();
                 }
                 so.Close();
@@ -520,7 +520,7 @@ namespace SelvaDex
                 so = new FileStream(filename, FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 while (osize > 0)
                 {
                     totalDownloadedByte = osize + totalDownloadedByte;
@@ -530,7 +530,7 @@ namespace SelvaDex
                     {
                         prog.Value = (int)totalDownloadedByte;
                     }
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
 
                     percent = (float)totalDownloadedByte / (float)totalBytes * 100;
                     if (prog != null)

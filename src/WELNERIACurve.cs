@@ -2346,7 +2346,7 @@ namespace SelvaDex
                     int times = data[i].Count;
                     // Marks a grade whose first record has a zero interval, whose time is
                     // corrected below.
-                    bool isZeroXTimeData = data[i][0].Interval == 0 ? true : false;//是不是0小时数据的标志
+                    bool isZeroXTimeData = data[i][0].Interval == 0;//是不是0小时数据的标志
                     int tmp = 0;//控制跳过显示本级0小时数据
                     // The first grade always keeps its zero-interval record; later grades drop it
                     // when SysShowTheZeroHourData is off, by starting at j = 1 and clearing the

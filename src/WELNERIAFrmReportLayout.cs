@@ -318,13 +318,13 @@ namespace SelvaDex
                 // Marks the report as having an unload phase when the last sample's Phase is 1; it
                 // expects at least one sample, since an empty collection would be read at index
                 // -1.
-                _report.HaveUnLoad = _controller.Data.CurSampleData[_controller.Data.CurSampleData.Count - 1].Phase == 1 ? true : false;
+                _report.HaveUnLoad = _controller.Data.CurSampleData[_controller.Data.CurSampleData.Count - 1].Phase == 1;
 
                 // Margins pass from decimal to float unchanged for whole values, so 20 stays 20.
-                _report.Margin.Left = (float)((decimal)numMarginLeft.Value);
-                _report.Margin.Right = (float)((decimal)numMarginRight.Value);
-                _report.Margin.Top = (float)((decimal)numMarginTop.Value);
-                _report.Margin.Bottom = (float)((decimal)numMarginBottom.Value);
+                _report.Margin.Left = (float)numMarginLeft.Value;
+                _report.Margin.Right = (float)numMarginRight.Value;
+                _report.Margin.Top = (float)numMarginTop.Value;
+                _report.Margin.Bottom = (float)numMarginBottom.Value;
 
                 _report.PageNum.Show = cbPrintPageNum.Checked;
                 // An index of -1 from a list with nothing selected is stored as is and cast to
