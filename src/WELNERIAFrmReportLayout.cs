@@ -38,10 +38,6 @@ namespace SelvaDex
         /// unload flag.
         /// </summary>
         private CPLTController _controller = null;
-        /// <summary>
-        /// True only when the last createReport call filled and saved the whole layout.
-        /// </summary>
-        private bool _reportCreated = false;
      
         public WELNERIAFrmReportLayout(CPLTController ctrl)
         {
@@ -299,10 +295,12 @@ namespace SelvaDex
                 _report.HeaderLayout.Rows.Add(row);
             }
         }
-        private void createReport()
+        /// <summary>
+        /// True only when the whole layout was filled and saved.
+        /// </summary>
+        private bool createReport()
         {
             TextUtil.WriteLog("exportWord1.log", "WELNERIAFrmReportLayout.createReport()");
-            _reportCreated = false;
             // Any failed conversion or lookup jumps to the catch, skipping every later assignment,
             // the header rebuild and the save.
             try
@@ -372,12 +370,12 @@ namespace SelvaDex
                 // Reached only if every step above succeeded, so a failed conversion leaves the
                 // previously saved layout on disk.
                 CReportSerialize.SaveReportLayout(_report);
-                _reportCreated = true;
-                
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
         }
 
@@ -388,8 +386,7 @@ namespace SelvaDex
         {
             // The layout is saved before the report is shown, so preview and print always match
             // the saved settings; the print flag is passed on unchanged.
-            createReport();
-            if (!_reportCreated) return;
+            if (!createReport()) return;
             _report.PrintPreview(print);
         }
 
@@ -400,8 +397,7 @@ namespace SelvaDex
         {
             TextUtil.WriteLog("exportWord1.log", "WELNERIAFrmReportLayout.ExportWord1()");
             // The layout is saved even if the user cancels the save dialog below.
-            createReport();
-            if (!_reportCreated) return;
+            if (!createReport()) return;
 
             //新版
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
@@ -421,8 +417,7 @@ namespace SelvaDex
         public void ExportWord2()
         {
             //新版
-            createReport();
-            if (!_reportCreated) return;
+            if (!createReport()) return;
 
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
             dlgSaveFile.Filter = SelvaDex.Properties.Resources.Content143;
@@ -438,8 +433,7 @@ namespace SelvaDex
         /// </summary>
         public void ExportWord3()
         {
-            createReport();
-            if (!_reportCreated) return;
+            if (!createReport()) return;
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
             dlgSaveFile.Filter = SelvaDex.Properties.Resources.Content143;
             dlgSaveFile.FileName = _report.Titile.Text;
@@ -455,8 +449,7 @@ namespace SelvaDex
         /// </summary>
         public void ExportExcel()
         {
-            createReport();
-            if (!_reportCreated) return;
+            if (!createReport()) return;
             SaveFileDialog dlgSaveFile = new SaveFileDialog();
             // Uses a separate filter resource from the Word exports; the file is written by the
             // report's NPOI-based Excel export.
