@@ -94,25 +94,6 @@ namespace SelvaDex
         }
 
         /// <summary>
-        /// 获取当前偏差数据通道编号最大值
-        /// </summary>
-        /// <returns></returns>
-        private int getMaxOffsetSeq()
-        {
-            // Starts from zero, so an empty sequence gives 0;
-            // negative entries never raise the result.
-            int count = 0;
-            for (int i = 0; i < _data.CurTestInfo.OffsetDataSeq.Count; ++i)
-            {
-                if (count < _data.CurTestInfo.OffsetDataSeq[i])
-                {
-                    count = _data.CurTestInfo.OffsetDataSeq[i];
-                }
-            }
-            return count;
-        }
-
-        /// <summary>
         /// 更新偏差通道配置
         /// </summary>
         /// <returns>参数是否正确</returns>
@@ -121,7 +102,7 @@ namespace SelvaDex
             CPLTTestInfo testInfo = _data.CurTestInfo;
             int iOffsetOldCount = testInfo.OffsetNum;//默认格式 下道偏差在前
             bool shouldUpdate = false;
-            int newOffsetSeq = getMaxOffsetSeq() + 1;
+            int newOffsetSeq;
             int iOld, iNew;
             int iDCount = 0, iUCount = 0;
 
