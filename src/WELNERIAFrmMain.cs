@@ -404,6 +404,9 @@ namespace SelvaDex
             nDownOffsetNum = _controller.Data.CurTestInfo.DownOffsetNum;
             nUpOffsetNum = _controller.Data.CurTestInfo.UpOffsetNum;
             nMonitorOffsetNum = _controller.Data.CurTestInfo.MonitorOffsetNum;
+            // 各组平均值在汇总表中的列（保存的表与之相同）：下沉、回弹、监测依次各占两列
+            int nUpCol = nDownOffsetNum > 0 ? 6 : 4;
+            int nMoniCol = nUpCol + (nUpOffsetNum > 0 ? 2 : 0);
 
             NorriRa.WriteLine("WELNERIAFrmMain.refreshTableSummaryData() _controller.Data [{0}]",
                 NorriRa.GetMemoryAddress(_controller.Data));
@@ -431,6 +434,7 @@ namespace SelvaDex
                 SummaryDataSourceTable.Columns.Add(column4);
                 SummaryDataSourceTable.Columns.Add(column5);
                 SummaryDataSourceTable.Columns.Add(column6);
+                for (int c = 6; c < dgvSummary.Columns.Count; c++) SummaryDataSourceTable.Columns.Add("col" + (c + 1));
 
                 int count = recordsGrade.Count;
                 string ctrlLoadFormat = "{0:" + _controller.SystemConfig.SysControlLoadDisplayFormat + "}";
@@ -467,8 +471,8 @@ namespace SelvaDex
                         dgvSummary["ColUpOffsetCurGrade", i].Value = string.Format(displayFormat, lastGradeRecord.UpGradeAverage);
                         dgvSummary["ColUpOffsetTotal", i].Value = string.Format(displayFormat, lastGradeRecord.UpTotalAverage);
 
-                        newRow[4] = string.Format(displayFormat, lastGradeRecord.UpGradeAverage);
-                        newRow[5] = string.Format(displayFormat, lastGradeRecord.UpTotalAverage);
+                        newRow[nUpCol] = string.Format(displayFormat, lastGradeRecord.UpGradeAverage);
+                        newRow[nUpCol + 1] = string.Format(displayFormat, lastGradeRecord.UpTotalAverage);
                     }
 
                     if (nMonitorOffsetNum > 0)
@@ -476,8 +480,8 @@ namespace SelvaDex
                         dgvSummary["ColMoniOffsetCurGrade", i].Value = string.Format(displayFormat, lastGradeRecord.MonitorGradeAverage);
                         dgvSummary["ColMoniOffsetTotal", i].Value = string.Format(displayFormat, lastGradeRecord.MonitorTotalAverage);
 
-                        newRow[4] = string.Format(displayFormat, lastGradeRecord.MonitorGradeAverage);
-                        newRow[5] = string.Format(displayFormat, lastGradeRecord.MonitorTotalAverage);
+                        newRow[nMoniCol] = string.Format(displayFormat, lastGradeRecord.MonitorGradeAverage);
+                        newRow[nMoniCol + 1] = string.Format(displayFormat, lastGradeRecord.MonitorTotalAverage);
                     }
 
                     SummaryDataSourceTable.Rows.Add(newRow);
@@ -503,13 +507,13 @@ namespace SelvaDex
                     }
                     if (nUpOffsetNum > 0)
                     {
-                        newRow[4] = string.Format(savedDisplayFormat, lastGradeRecord.UpGradeAverage);
-                        newRow[5] = string.Format(savedDisplayFormat, lastGradeRecord.UpTotalAverage);
+                        newRow[nUpCol] = string.Format(savedDisplayFormat, lastGradeRecord.UpGradeAverage);
+                        newRow[nUpCol + 1] = string.Format(savedDisplayFormat, lastGradeRecord.UpTotalAverage);
                     }
                     if (nMonitorOffsetNum > 0)
                     {
-                        newRow[4] = string.Format(savedDisplayFormat, lastGradeRecord.MonitorGradeAverage);
-                        newRow[5] = string.Format(savedDisplayFormat, lastGradeRecord.MonitorTotalAverage);
+                        newRow[nMoniCol] = string.Format(savedDisplayFormat, lastGradeRecord.MonitorGradeAverage);
+                        newRow[nMoniCol + 1] = string.Format(savedDisplayFormat, lastGradeRecord.MonitorTotalAverage);
                     }
                     SummaryDataSourceTable.Rows.Add(newRow);
                 }
@@ -531,14 +535,14 @@ namespace SelvaDex
 
                     if (nUpOffsetNum > 0)
                     {
-                        dgvSummary["ColUpOffsetCurGrade", i].Value = row[4];
-                        dgvSummary["ColUpOffsetTotal", i].Value = row[5];
+                        dgvSummary["ColUpOffsetCurGrade", i].Value = row[nUpCol];
+                        dgvSummary["ColUpOffsetTotal", i].Value = row[nUpCol + 1];
                     }
 
                     if (nMonitorOffsetNum > 0)
                     {
-                        dgvSummary["ColMoniOffsetCurGrade", i].Value = row[4];
-                        dgvSummary["ColMoniOffsetTotal", i].Value = row[5];
+                        dgvSummary["ColMoniOffsetCurGrade", i].Value = row[nMoniCol];
+                        dgvSummary["ColMoniOffsetTotal", i].Value = row[nMoniCol + 1];
                     }
                 }
             }

@@ -163,6 +163,13 @@ namespace SelvaDex.Tests
             Field<ToolStripMenuItem>(form, "menuIInsGradeAfter").PerformClick();
             Assert.Equal(10, summary.Rows.Count);
             Assert.Equal("61", summary[2, 1].Value);
+
+            // 自平衡文件的汇总表改过之后，下、上位移与监测各列仍是各自的平均值
+            Call(form, "openFile", FilesTests.Sample("sample_balance.PLT"));
+            summary[2, 1].Value = "61";
+            Call(form, "dgvSummary_CellEndEdit", summary, new DataGridViewCellEventArgs(2, 1));
+            Call(form, "refreshAll", true);
+            Assert.Equal(new[] { "61", "1.42", "0.95", "0.21" }, new[] { 2, 4, 6, 8 }.Select(c => (string)summary[c, 1].Value));
             form.Close();
         }
 
