@@ -138,7 +138,7 @@ namespace SelvaDex
                 }
                 logStr = string.Format("{0}记录{1}的采样载荷从{2:F2}改为{3:F2}", oldRecord.Time, rowIndex + 1, oldVal, val);
             }
-            else if (colIndex >= pressureBeginIndex && colIndex < pressureBeginIndex + ForceSensorCount)
+            else if (pressureBeginIndex >= 0 && colIndex >= pressureBeginIndex && colIndex < pressureBeginIndex + ForceSensorCount)
             {
                 if (CurTestInfo.sensorPressureType != (uint)EPressureType.D501)
                 {

@@ -36,6 +36,13 @@ namespace SelvaDex.Tests
             Assert.Equal(425f, c.Data.CurSampleData[36].TotalTime);
             c.UpdateDataCellValue(810, 2, 5);
             Assert.Equal(5.036f, c.Data.CurSampleData[5].Pressure, 3);   // 810 / 160.85
+
+            // 8 路荷重传感器、不显示压力列：表 1 的格子改的是位移，不是荷重
+            c.Data.CurTestInfo.sensorPressureType = (uint)EPressureType.D501;
+            c.Data.CurTestInfo.sensorForceInfoStrs = Enumerable.Repeat(1, 8).ToList();
+            c.Data.CurSampleData.ForEach(r => r.LoadVals = Enumerable.Repeat(0f, 8).ToList());
+            c.UpdateDataCellValue(9.5f, 3, 24);
+            Assert.Equal(9.5f, c.Data.CurSampleData[24].Offsets[c.Data.CurTestInfo.OffsetDataSeq[0]]);
         }
 
         [Fact]
