@@ -107,7 +107,7 @@ namespace SelvaDex
             eleOrgInfo.SetAttribute("value", OrgTestInfo.UserName);
             xe1.AppendChild(eleOrgInfo);
             eleOrgInfo = doc.CreateElement("Standard");
-            eleOrgInfo.SetAttribute("value", CurTestInfo.Standard);
+            eleOrgInfo.SetAttribute("value", OrgTestInfo.Standard);
             xe1.AppendChild(eleOrgInfo);
             eleOrgInfo = doc.CreateElement("PressureId");
             eleOrgInfo.SetAttribute("value", OrgTestInfo.PressureId);

@@ -67,6 +67,11 @@ namespace SelvaDex.Tests
             Assert.Equal("8.37", Field<DataGridView>(form, "dgvSummary")[5, 5].Value);
             Assert.Equal("S-12", Field<TextBox>(form, "txtPileNo").Text);
 
+            // 改过的试验信息存为当前信息，原始信息块保留文件里的原值
+            string standard = Field<TextBox>(form, "tbStandard").Text;
+            Field<TextBox>(form, "tbStandard").Text = "JGJ 106-2014";
+            Field<Button>(form, "btnUpdateTestParam").PerformClick();
+
             byte[] instrument = File.ReadAllBytes(plt);
             Field<ToolStripMenuItem>(form, "menuISave").PerformClick();
             string plm = Path.ChangeExtension(plt, ".PLM");
@@ -75,6 +80,8 @@ namespace SelvaDex.Tests
             Assert.True(reopened.LoadFile(plm));
             CPLTController controller = Field<CPLTController>(form, "_controller");
             Assert.Equal(controller.Data.CurSampleData.Select(r => r.DownTotalAverage), reopened.CurSampleData.Select(r => r.DownTotalAverage));
+            Assert.Equal("JGJ 106-2014", reopened.CurTestInfo.Standard);
+            Assert.Equal(standard, reopened.OrgTestInfo.Standard);
 
             Call(form, "openFile", plm);
             form.Close();
