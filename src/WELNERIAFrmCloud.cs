@@ -539,6 +539,7 @@ namespace SelvaDex
                     Directory.CreateDirectory(filePath);
                 }
 
+                _totalloadSuccecs = 0;
                 _totalSelectFile = lvFileList.CheckedItems.Count;
                 lblSuccesCount.Text = string.Format("{0}/{1}", _totalloadSuccecs, _totalSelectFile);
                 Loading = true;

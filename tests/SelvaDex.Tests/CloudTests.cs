@@ -42,7 +42,22 @@ namespace SelvaDex.Tests
 
         static object Field(object o, string name)
         {
-            return o.GetType().GetField(name).GetValue(o);
+            return o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // 点“下载”，在选目录对话框里点确定
+        void DownloadTo(WELNERIAFrmCloud form)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Single(f => f.Modal);
+                ((System.Windows.Forms.FolderBrowserDialog)Field(dialog, "owner")).SelectedPath = _store;   // Mono 的选目录对话框
+                dialog.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "OK").PerformClick();
+            };
+            timer.Start();
+            ((System.Windows.Forms.Button)Field(form, "btnLoadFile")).PerformClick();
         }
 
         [Fact]
@@ -66,6 +81,21 @@ namespace SelvaDex.Tests
                 string local = Path.Combine(_store, "got.PLT");
                 ServiceAPI.DownloadFile((string)Field(files[1], "url"), local);
                 Assert.Equal("two", File.ReadAllText(local));
+
+                // 一批下载中有一个文件出错，下一批的计数从零开始
+                form.Show();
+                ((System.Windows.Forms.TextBox)Field(form, "tbxDevNo")).Text = "DEV1";
+                ((System.Windows.Forms.Button)Field(form, "btnLogin")).PerformClick();
+                System.Windows.Forms.ListView list = (System.Windows.Forms.ListView)Field(form, "lvFileList");
+                File.Delete(Path.Combine(prj, "P2.PLT"));
+                foreach (System.Windows.Forms.ListViewItem item in list.Items) item.Checked = true;
+                DownloadTo(form);
+                list.Items[1].Checked = false;
+                DownloadTo(form);
+                Assert.Equal("1/1", ((System.Windows.Forms.Label)Field(form, "lblSuccesCount")).Text);
+                Assert.Equal(1, ((System.Windows.Forms.ProgressBar)Field(form, "progressBar")).Value);
+                File.WriteAllText(Path.Combine(prj, "P2.PLT"), "two");
+                File.Delete(CPLTGlobal.ConfigPath);
 
                 foreach (object f in files)
                 {
