@@ -699,13 +699,18 @@ namespace SelvaDex
             g.PageUnit = preview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
             g.ScaleTransform((preview ? dpi : 72) / 25.4f, (preview ? g.DpiY : 72) / 25.4f);
 
+            // 打印对话框选了页码范围时，从其第一页印到其最后一页
+            PrinterSettings printer = ((PrintDocument)sender).PrinterSettings;
+            bool somePages = printer.PrintRange == PrintRange.SomePages;
+            if (somePages && _curPageIndex < printer.FromPage - 1) _curPageIndex = printer.FromPage - 1;
+
             PrintHeader(ref g);
             PrintFooter(ref g);
             PrintPageNum(ref g, _curPageIndex);
             printReportContent(ref g);
 
             _curPageIndex++;
-            if (_curPageIndex >= _pageCount)
+            if (_curPageIndex >= (somePages ? Math.Min(printer.ToPage, _pageCount) : _pageCount))
             {
                 e.HasMorePages = false;
                 _curPageIndex = 0;

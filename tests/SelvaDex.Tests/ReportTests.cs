@@ -129,6 +129,15 @@ namespace SelvaDex.Tests
             doc.PrintController = printer;
             doc.Print();
             Assert.Equal(pages, printer.GetPreviewPageInfo().Length);
+
+            // 打印对话框里选了页码范围：只印第 2 页到倒数第 2 页
+            if (empty) return;
+            doc.PrinterSettings.PrintRange = PrintRange.SomePages;
+            doc.PrinterSettings.FromPage = 2;
+            doc.PrinterSettings.ToPage = pages - 1;
+            doc.PrintController = printer = new PreviewPrintController();
+            doc.Print();
+            Assert.Equal(pages - 2, printer.GetPreviewPageInfo().Length);
         }
     }
 }
