@@ -121,6 +121,7 @@ namespace SelvaDex
                         GradeTimeSum = iTemp;
                         DownGradeSum = iTemp;
                         UpGradeSum = iTemp;
+                        MonitorGradeSum = iTemp;
                     }
                 }
             }

@@ -202,6 +202,8 @@ namespace SelvaDex.Tests
             // 1500 kN 级末次：下沉 2.61 − 1.42，监测 (0.40 + 0.38) / 2 − (0.23 + 0.19) / 2
             Assert.Equal(1.19f, d.CurSampleData[12].DownGradeAverage, 2);
             Assert.Equal(0.18f, d.CurSampleData[12].MonitorGradeAverage, 2);
+            d.CalEveryRecord_Ex();
+            Assert.Equal(0.18f, d.CurSampleData[12].MonitorGradeAverage, 2);
         }
     }
 }
