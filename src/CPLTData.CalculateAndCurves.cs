@@ -598,6 +598,7 @@ namespace SelvaDex
             g.Save();
             g.Dispose();
             img.Save(emfPath, ImageFormat.Png);
+            img.Dispose();
 
             return emfPath;
         }
@@ -670,6 +671,10 @@ namespace SelvaDex
             paintCurve(ref g, imgWidth, imgHeight, drawlineList, layout, _testType, curveType, _desc, _xName, _yName, maxY, CurTestInfo.Reverse, SysControlLoadDisplayFormat);
             g.Save();
             g.Dispose();
+            bitMF.Dispose();
+            imgG.ReleaseHdc();
+            imgG.Dispose();
+            img.Dispose();
 
             return emfPath;
         }
