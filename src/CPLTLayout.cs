@@ -279,7 +279,7 @@ namespace SelvaDex
             RectangleF rec = new RectangleF(Margin.Left, 297.0f - Margin.Bottom, 210.0f - Margin.Left - Margin.Right, height);
 
             //打印文本
-            graph.DrawString(PageFooter.Text, new Font("Times New Roman", PageFooter.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Pixel),
+            graph.DrawString(PageFooter.Text, new Font("Times New Roman", PageFooter.FontSize * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World),
                 Brushes.Black, rec, format);
 
             //打印分界线
@@ -301,7 +301,7 @@ namespace SelvaDex
             float height = PageFooter.Height * CPLTGlobal.Factor;
             RectangleF rec = new RectangleF(Margin.Left, 297.0f - Margin.Bottom, 210.0f - Margin.Left - Margin.Right, height);
             rec.Y = rec.Y + rec.Height;
-            graph.DrawString(pageNumString, new Font("Times New Roman", 8 * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.Pixel),
+            graph.DrawString(pageNumString, new Font("Times New Roman", 8 * CPLTGlobal.Factor, FontStyle.Regular, GraphicsUnit.World),
                 Brushes.Black, rec, format);
         }
 
