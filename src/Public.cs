@@ -419,7 +419,7 @@ namespace SelvaDex
 
         public static SoftVersion GetNewestVersion(out String strErrorCode)
         {
-            String url = String.Format("{0}/api.php/SoftwareVersion/{1}", ServerSettings.Origin("http://tools.example"), "get_newest_version");
+            String url = String.Format("{0}/api.php/SoftwareVersion/{1}", ServerSettings.Origin("https://tools.example"), "get_newest_version");
             StringWriter sw = new StringWriter();
             JsonWriter write = new JsonTextWriter(sw);
             write.WriteStartObject();
