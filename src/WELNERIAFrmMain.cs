@@ -404,9 +404,9 @@ namespace SelvaDex
             nDownOffsetNum = _controller.Data.CurTestInfo.DownOffsetNum;
             nUpOffsetNum = _controller.Data.CurTestInfo.UpOffsetNum;
             nMonitorOffsetNum = _controller.Data.CurTestInfo.MonitorOffsetNum;
-            // 各组平均值在汇总表中的列（保存的表与之相同）：下沉、回弹、监测依次各占两列
-            int nUpCol = nDownOffsetNum > 0 ? 6 : 4;
-            int nMoniCol = nUpCol + (nUpOffsetNum > 0 ? 2 : 0);
+            // 保存的表与汇总表逐列对应：回弹、监测平均值存在其本级列及下一列
+            int nUpCol = dgvSummary.Columns["ColUpOffsetCurGrade"]?.Index ?? -1;
+            int nMoniCol = dgvSummary.Columns["ColMoniOffsetCurGrade"]?.Index ?? -1;
 
             NorriRa.WriteLine("WELNERIAFrmMain.refreshTableSummaryData() _controller.Data [{0}]",
                 NorriRa.GetMemoryAddress(_controller.Data));
